@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SELDAREX.Authorize;
+
+
+// - pri inicializacich volat "CheckLicence()"
+
+namespace SELDAREX.NCData
+{
+	public static class Authorize
+	{
+		private const string APP_DAT = "<PRODUCT_DATA>";
+
+
+		//=====================================================================================================
+		// v ni je ulozne ID pro Server
+		private const string APP_ID = "<APP_ID>"; // musí se rovnat licenci kterou jsi zadal v serveru
+
+		public static string CheckLicence()
+        {
+			// All three identifiers are set before the check runs.
+			LicManager.SetAppData(System.Windows.Forms.Application.ProductName);
+			LicManager.SetProductData(APP_DAT);			
+			LicManager.SetProductId(APP_ID);
+
+			// Modules are fetched only when the check returns a message; otherwise they keep their
+			// previous value, null before any check.
+			licenceMsg = LicManager.CheckLicence(-1);
+			if (licenceMsg != null)
+				modules = LicManager.GetModules();
+            return licenceMsg;
+		}
+
+		public static void DeactivateLicence()
+        {
+			LicManager.DeactivateLicense();
+		}
+
+		private static string licenceMsg = ""; // v ni bude information o aktualni licenci
+		public static List<string> modules = null;
+	}
+}
