@@ -47,24 +47,7 @@ namespace SELDAREX.Authorize
                 }
                 else if (force_show >= 0)
                 {
-                    LicenseInfo licinfo = new LicenseInfo();
-                    licinfo.SetAppName(appData);
-                    licinfo.ShowDialog();
-                    // Checks again after the dialog closes, because the user may have activated or
-                    // deactivated the license in it.
-                    if (Cryptlex.LexActivator.IsLicenseGenuine() == Cryptlex.LexStatusCodes.LA_OK)
-                    {
-                        status = "License is activated.";
-                        modules=GetModules();
-                        CalcExpireDays();
-                        userName = Cryptlex.LexActivator.GetLicenseUserName();
-                    }
-                    else
-                    {
-                        MessageBox.Show("You don't have license for the " + appData + " application.\n Contact EVNORIA Software.",
-                 "Program license error", MessageBoxButton.OK, MessageBoxImage.Error);
-                    }
-                    return status;
+                    return CheckInLicenseWindow();
                 }
             }
             catch (Cryptlex.LexActivatorException e)
@@ -72,9 +55,39 @@ namespace SELDAREX.Authorize
                 status = "Error code: " + e.Code + " Error message: " + e.Message;
                 // Any LexActivator exception ends the application; the error text is still
                 // returned to the caller.
-                System.Windows.Application.Current.Shutdown();
+                ShutdownApplication();
             }
             return status;
+        }
+
+        // The licence window and the WPF calls stay in these two methods, so CheckLicence itself
+        // also runs where WPF cannot be loaded (under Mono): there only opening the window fails.
+        private static string CheckInLicenseWindow()
+        {
+            string status = null;
+            LicenseInfo licinfo = new LicenseInfo();
+            licinfo.SetAppName(appData);
+            licinfo.ShowDialog();
+            // Checks again after the dialog closes, because the user may have activated or
+            // deactivated the license in it.
+            if (Cryptlex.LexActivator.IsLicenseGenuine() == Cryptlex.LexStatusCodes.LA_OK)
+            {
+                status = "License is activated.";
+                modules=GetModules();
+                CalcExpireDays();
+                userName = Cryptlex.LexActivator.GetLicenseUserName();
+            }
+            else
+            {
+                MessageBox.Show("You don't have license for the " + appData + " application.\n Contact EVNORIA Software.",
+             "Program license error", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+            return status;
+        }
+
+        private static void ShutdownApplication()
+        {
+            System.Windows.Application.Current.Shutdown();
         }
 
         public static int DeactivateLicense()

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace SELDAREX.NCData
 {
-   public static class Authorize
+   public static partial class Authorize
     {
         public static List<string> modules=null;
         private const string APP_DAT = "<PRODUCT_DATA>";

@@ -7,15 +7,8 @@ using SELDAREX.Authorize;
 
 namespace SELDAREX.NCData
 {
-	public static class Authorize
+	public static partial class Authorize
 	{
-		private const string APP_DAT = "<PRODUCT_DATA>";
-
-
-		//=====================================================================================================
-		// v ni je ulozne ID pro Server
-		private const string APP_ID = "<APP_ID>"; // musí se rovnat licenci kterou jsi zadal v serveru
-
 		public static string CheckLicence()
         {
 			// All three identifiers are set before the check runs.
@@ -30,13 +23,5 @@ namespace SELDAREX.NCData
 				modules = LicManager.GetModules();
             return licenceMsg;
 		}
-
-		public static void DeactivateLicence()
-        {
-			LicManager.DeactivateLicense();
-		}
-
-		private static string licenceMsg = ""; // v ni bude information o aktualni licenci
-		public static List<string> modules = null;
 	}
 }

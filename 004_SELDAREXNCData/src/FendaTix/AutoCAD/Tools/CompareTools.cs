@@ -18,7 +18,7 @@ namespace FendaTix.AutoCAD.Tools
 
         /// <summary>
         /// Values count as equal when their difference is at most prec, inclusive. With the default
-        /// tolerance, 1.00 and 1.01 are the same.
+        /// tolerance, 1.00 and 1.005 are the same (1.01 is not: in binary it lies just past 0.01).
         /// </summary>
         public static bool IsSameValue(double v1, double v2, double prec)
         {
