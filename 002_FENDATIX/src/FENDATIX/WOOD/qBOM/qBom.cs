@@ -9,6 +9,7 @@ using FENDATIX.WOOD.qBOM.BomDrawing;
 using FENDATIX.WOOD.BOMInterfaces.bom.items;
 using FENDATIX.WOOD.qBOM.BomDrawing.Tools;
 using FENDATIX.WOOD.BOMInterfaces.bom.interfaces;
+using ImageConverter = FENDATIX.WOOD.qBOM.BomDrawing.Tools.ImageConverter;
 
 namespace FENDATIX.WOOD.qBOM {
 
@@ -59,6 +60,8 @@ namespace FENDATIX.WOOD.qBOM {
         }
 
         public void SaveData(string filename) {
+            // Written with its schema, so the file reads back the way Program reads it.
+            Dataset.WriteXml(filename, XmlWriteMode.WriteSchema);
         }
 
         public BomDataSet GetData() {
