@@ -102,7 +102,7 @@ namespace SELDAREX.NCData {
                 rootNode.Nodes.Add(panelNode);
                 panelNode.Checked = true;
                 panelNode.Tag = new List<BomDataSet.PlateRow>();
-                var res = plates.AsEnumerable().Where(at => at.LPanel == panelres).GroupBy(pan => pan.Thickness).Select(cgp => new { CNT = cgp.Count(), LPlate = cgp.First() });
+                var res = plates.AsEnumerable().Where(at => at.PanelRow == panelres).GroupBy(pan => pan.Thickness).Select(cgp => new { CNT = cgp.Count(), LPlate = cgp.First() });
                 foreach (var r in res) {
                     // Copies is a short, so a count above 32767 wraps around. Only the first plate
                     // of each thickness is kept, so plates of one thickness that differ in article
@@ -163,8 +163,8 @@ namespace SELDAREX.NCData {
                 this.txtOnder.Text = grow.GroupName;
             }
             //find the distinct prod level nodes
-            var timberl = from plt in bom.GetData().Timber orderby plt.Height, plt.Width descending select plt;
-            foreach (var produp0 in timberl.GroupBy(p => new { H = p.Height, B = p.Width }).Select(g => new { g.Key, Timbers = g.ToList() })) {
+            var timberl = from plt in bom.GetData().Timber orderby plt.H, plt.B descending select plt;
+            foreach (var produp0 in timberl.GroupBy(p => new { H = p.H, B = p.B }).Select(g => new { g.Key, Timbers = g.ToList() })) {
                 // The label uses whole numbers, so 44.5 is shown as 44 or 45 by the "0" format's
                 // rounding. Two sizes that round alike still stay as separate nodes.
                 TreeNode dimN = new TreeNode((produp0.Key.H.ToString("0") + "x" + produp0.Key.B.ToString("0")));
@@ -172,7 +172,7 @@ namespace SELDAREX.NCData {
                 // Rows are grouped again by height, width and panel name, and only the first row
                 // of each group is kept. One size can hold rows from several panels, so each panel
                 // gives one entry.
-                var res3 = produp0.Timbers.AsEnumerable().GroupBy(grp => new { grp.Height, grp.Width, grp.LPanel.Name }).Select(cgp => new { CNT = cgp.Count(), LTimber = cgp.First() });
+                var res3 = produp0.Timbers.AsEnumerable().GroupBy(grp => new { grp.H, grp.B, grp.PanelRow.Name }).Select(cgp => new { CNT = cgp.Count(), LTimber = cgp.First() });
                 dimN.Tag = new List<BomDataSet.TimberRow>();
                 rootNode.Nodes.Add(dimN);
                 rootNode.Checked = true;

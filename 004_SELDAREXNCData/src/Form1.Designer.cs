@@ -67,7 +67,7 @@ namespace SELDAREX.NCData
 
                     var queryArt =
                         from tmb in diPanel.Timbers.AsEnumerable()
-                        group tmb by new { tmb.L, tmb.ProdCopies } into grp
+                        group tmb by new { tmb.Length, tmb.ProdCopies } into grp
                         select new
                         {
                             LTimber = grp.First(),
@@ -107,7 +107,7 @@ namespace SELDAREX.NCData
 
                         var queryLengths =
                             from tmb in diArt.Timbers.AsEnumerable()
-                            group tmb by new { tmb.code } into grp
+                            group tmb by new { tmb.Code } into grp
                             select new
                             {
                                 grp.Key,
@@ -119,7 +119,7 @@ namespace SELDAREX.NCData
                         foreach (var diTimb in queryLengths)
                         {
                             
-                            TreeNode mNodeLen = new TreeNode(diTimb.Key.code);
+                            TreeNode mNodeLen = new TreeNode(diTimb.Key.Code);
                             mNodeLen.Tag = diTimb.Timbers;
                             mNodeLen.Checked = true;
                             
@@ -179,7 +179,7 @@ namespace SELDAREX.NCData
 
                 var queryArt =
                         from tmb in diGroup.Timbers.AsEnumerable()                      
-                        group tmb by new { tmb.L, tmb.ProdCopies, tmb.code } into grp
+                        group tmb by new { tmb.Length, tmb.ProdCopies, tmb.Code } into grp
                         select new
                         {
                             LTimber = grp.First(),
@@ -219,7 +219,7 @@ namespace SELDAREX.NCData
 
                     var queryLengths =
                         from tmb in diArt.Timbers.AsEnumerable()
-                        group tmb by new { tmb.code } into grp
+                        group tmb by new { tmb.Code } into grp
                         select new
                         {
                             grp.Key,
@@ -231,7 +231,7 @@ namespace SELDAREX.NCData
                     foreach (var diTimb in queryLengths)
                     {
 
-                        TreeNode mNodeLen = new TreeNode(diTimb.Key.code);
+                        TreeNode mNodeLen = new TreeNode(diTimb.Key.Code);
                         mNodeLen.Tag = diTimb.Timbers;
                         mNodeLen.Checked = true;
 
