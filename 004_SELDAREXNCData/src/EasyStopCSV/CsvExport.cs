@@ -267,8 +267,7 @@ namespace SELDAREX.NCData.EasyStopCSV
             #region CL
             // Cut length is the length DL minus the horizontal run of both side end cuts. At 90
             // degrees the tangent is effectively infinite and the term is about zero, so square
-            // ends leave CL equal to DL. DL is never assigned in this class, so it keeps its
-            // default of 0 unless set elsewhere.
+            // ends leave CL equal to DL, the timber's length that setTimber sets first.
             CL = DL - (YL1 / Math.Tan(DegToRad(180 - ANG1))) - (YL2 / Math.Tan(DegToRad(ANG2)));
             #endregion
 

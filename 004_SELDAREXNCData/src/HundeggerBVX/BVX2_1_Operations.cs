@@ -50,67 +50,8 @@ namespace SELDAREX.NCData.HundeggerBVX
     }
 
     /// <summary>
-    /// Hip or ridge cut for the older BVX format; reference side 2 becomes 4 and 4 becomes 2 on
-    /// output.
-    /// </summary>
-    public class BVX_HipRidgeCut
-
-    {
-        public int ReferenceSide { get; set; }
-        public double CrossMeas { get; set; }
-        public double Angle1 { get; set; }
-        public double Angle2 { get; set; }
-        public double HipHeight { get; set; }
-
-        public BVX_HipRidgeCut(NCDataImp.DBDataVersion ver, Timber tim, TimberNCOperation nco)
-        {
-            if (ver == NCDataImp.DBDataVersion.dv4_0)
-            {
-                DefineHRC4_0(tim, nco);
-            }
-        }
-        private void DefineHRC4_0(Timber tim, TimberNCOperation nco)
-        {
-            // Sides other than 2 and 4 leave ReferenceSide and CrossMeas at 0.
-            switch (nco.ReferenceSide)
-            {
-                case 2: // Left Side
-                    ReferenceSide = 4;
-                    if (CompareTools.IsSameValue(nco.Angle, 0.0)) //case 1
-                    {
-                        // With no angle, the height comes from the bevel: H minus CrossMeasZ *
-                        // tan(90 - Bevel). With H 200, CrossMeasZ 50 and Bevel 45, that is 150.
-                        CrossMeas = tim.H - nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad((90.0 - nco.Bevel)));
-                    }
-                    else
-                    {
-                        //case 2
-                        CrossMeas = nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad((90.0 - nco.Angle)));
-                    }
-
-                    break;
-                case 4: // Right Side
-                    ReferenceSide = 2;
-                    if (CompareTools.IsSameValue(nco.Angle, 0.0))
-                    {
-                        CrossMeas = tim.H - nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad((90.0 - nco.Bevel)));
-                    }
-                    else
-                    {
-                        CrossMeas = nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad((90.0 - nco.Angle)));
-                    }
-
-                    break;
-            }
-            // The beam width B is used as the hip height.
-            HipHeight = tim.B;
-            Angle1 = nco.Angle;
-            Angle2 = nco.Bevel;
-        }
-    }
-    /// <summary>
-    /// The BVX 2.1 form of the hip or ridge cut; it uses the same side swap and height rule, with X
-    /// always 0.
+    /// The BVX 2.1 form of the hip or ridge cut: reference side 2 becomes 4 and 4 becomes 2 on
+    /// output, the beam width B is the height and X is always 0.
     /// </summary>
     public class BVX2_1_HipRidgeCut
     {

@@ -1,0 +1,4 @@
+// Imported by the exporters; nothing of it is used.
+namespace FENDATIX.WOOD.BOMInterfaces.bom.settings
+{
+}
