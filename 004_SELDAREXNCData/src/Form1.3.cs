@@ -226,6 +226,7 @@ namespace SELDAREX.NCData
 			this.txtOnder.Size = new Size(287, 20);
 			this.txtOnder.TabIndex = 25;
 			this.txtOnder.TextChanged += new EventHandler(this.txtOnder_TextChanged);
+			this.txtOnder.Validating += new CancelEventHandler(this.txtOnder_Validating);
 			// 
 			// label4
 			// 
@@ -251,7 +252,7 @@ namespace SELDAREX.NCData
 			this.txtProjName.Name = "txtProjName";
 			this.txtProjName.Size = new Size(287, 20);
 			this.txtProjName.TabIndex = 22;
-			this.txtProjName.TextChanged += new EventHandler(this.txtProjNR_TextChanged);
+			this.txtProjNR.TextChanged += new EventHandler(this.txtProjNR_TextChanged);
 			// 
 			// btnBrowse
 			// 
@@ -1363,5 +1364,119 @@ namespace SELDAREX.NCData
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
+
+		private IContainer components;
+		private Button btnCreate;
+		private ErrorProvider errorProvider1;
+		private GroupBox groupBox3;
+		private TextBox txtDataVersion;
+		private Label lblDataVersion;
+		private Label label7;
+		private TextBox txtProjNR;
+		private TextBox txtOnder;
+		private Label label4;
+		private Label label2;
+		private TextBox txtProjName;
+		private Button btnBrowse;
+		private TextBox txtFile;
+		private Label label1;
+		private Button butClose;
+		private Label label6;
+		private Label lblError;
+		private PictureBox picLogo2;
+		private GroupBox groupBox5;
+		private CheckBox chkBWPLX;
+		private CheckBox chkCSVPlates;
+		private CheckBox chkHaMCSV;
+		private CheckBox chkD2MBTL;
+		private CheckBox chkSCM;
+		private CheckBox chkBVX4;
+		private CheckBox chkHBVX2;
+		private TabControl tbcData;
+		private TabPage tbpTimbers;
+		private GroupBox groupBox4;
+		private CheckBox chkUsePrinterTool;
+		private GroupBox grpPreview;
+		private Label label8;
+		private PictureBox picCSView;
+		private PictureBox picTopView;
+		private Label label3;
+		private PictureBox picSideView;
+		private Label label5;
+		private Button btnDeselectAll;
+		private Button btnSelectAll;
+		private GroupBox groupBox2;
+		private RadioButton radioSepTimbers;
+		private RadioButton radioByPanelJoin;
+		private RadioButton radioByPanel;
+		private RadioButton radioAllPanels;
+		private GroupBox groupBox1;
+		private RadioButton radioLongFirst;
+		private RadioButton radioShortFirst;
+		private DataGridView dataGridView1;
+		private DataGridViewTextBoxColumn Copies;
+		private DataGridViewTextBoxColumn ArtNr;
+		private DataGridViewTextBoxColumn Section;
+		private DataGridViewTextBoxColumn Code;
+		private DataGridViewTextBoxColumn Length;
+		private DataGridViewTextBoxColumn PanelName;
+		private DataGridViewTextBoxColumn Status;
+		private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
+		private DataGridViewTextBoxColumn panelNameDataGridViewTextBoxColumn;
+		private BindingSource timberRowBindingSource;
+		private TreeView treeView1;
+		private TabPage tbpPlates;
+		private GroupBox groupBox6;
+		private PictureBox picPlateSideView;
+		private Button cmdPlatesDeselectAll;
+		private Button cmdPlatesSelectAll;
+		private GroupBox groupBox7;
+		private RadioButton radioButton1;
+		private RadioButton rbByPanel;
+		private RadioButton rbAllPanels;
+		private GroupBox groupBox8;
+		private RadioButton rbLongFirst;
+		private RadioButton rbShortFirst;
+		private DataGridView dgvPlates;
+		private DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
+		private DataGridViewTextBoxColumn RefIDx;
+		private DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
+		private DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
+		private DataGridViewTextBoxColumn H;
+		private DataGridViewTextBoxColumn dataGridViewTextBoxColumn5;
+		private DataGridViewTextBoxColumn dataGridViewTextBoxColumn6;
+		private DataGridViewTextBoxColumn dataGridViewTextBoxColumn7;
+		private DataGridViewTextBoxColumn panelIDDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn artNrDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn codeDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn bDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn hDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn lenghtDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn copiesDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn isRectDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn plateIDDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn nPointsDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn pointsStrDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn refIDxDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn holesStrDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn xDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn yDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn zDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn angleDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn layerDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn layerOrdDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn areaBruttoDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn areaNettoDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn artNrERPDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn noteDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn panelRowDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn plateIndexRowDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn rowErrorDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn rowStateDataGridViewTextBoxColumn;
+		private DataGridViewTextBoxColumn tableDataGridViewTextBoxColumn;
+		private DataGridViewCheckBoxColumn hasErrorsDataGridViewCheckBoxColumn;
+		private BindingSource plateRowBindingSource;
+		private TreeView tvPlates;
+		private Button btnLicense;
 	}
 }

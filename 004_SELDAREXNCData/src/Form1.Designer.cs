@@ -244,6 +244,26 @@ namespace SELDAREX.NCData
             treeView1_NodeMouseClick(this, new TreeNodeMouseClickEventArgs(treeView1.Nodes[0], System.Windows.Forms.MouseButtons.Left, 1, 0, 0));
         }
 
+        /// <summary>
+        /// The tree of the joined mode, with the rows of every node in length order: shortest
+        /// first for "ASC", longest first for "DESC".
+        /// </summary>
+        private void FillTree(string orderflag)
+        {
+            FillTreeByPanelJoined(orderflag);
+            SortByLength(treeView1.Nodes, orderflag == "DESC");
+            treeView1_NodeMouseClick(this, new TreeNodeMouseClickEventArgs(treeView1.Nodes[0], System.Windows.Forms.MouseButtons.Left, 1, 0, 0));
+        }
+
+        private static void SortByLength(TreeNodeCollection nodes, bool descending)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                ((List<BomDataSet.TimberRow>)node.Tag).Sort((a, b) => descending ? b.Length.CompareTo(a.Length) : a.Length.CompareTo(b.Length));
+                SortByLength(node.Nodes, descending);
+            }
+        }
+
         private void treeView1_AfterCheck(object sender, TreeViewEventArgs e)
         {
         }

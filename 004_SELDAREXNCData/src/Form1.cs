@@ -19,6 +19,19 @@ namespace SELDAREX.NCData
 {
     public partial class Form1 : Form
     {
+        // The BOM, its file and the formats GenerateData writes are handed in by the caller.
+        public IBom bom;
+        public string fileName;
+        public List<string> output_formats = new List<string>();
+        // The output folder: the BOM file's folder plus "<project>_<group>", ending in a separator.
+        private string basedir;
+        private bool _debugMode;
+
+        public Form1()
+        {
+            InitializeComponent();
+        }
+
         private void btnCreate_Click(object sender, EventArgs e)
         {
             // Validate runs the Validating handlers, such as the one for txtOnder. That handler
@@ -621,7 +634,7 @@ namespace SELDAREX.NCData
         private void SetLicense(int force_show)
         {
             // force_show is passed straight through. Form load uses 0.
-            string validationerror = SELDAREX.Authorize.CheckLicence(force_show);
+            string validationerror = Authorize.CheckLicence(force_show);
             if (validationerror == null)
             {
                 this.Close();
@@ -632,8 +645,8 @@ namespace SELDAREX.NCData
                 lblError.Text = validationerror;
                 // The module list is written to the registry before the checkboxes are enabled, so
                 // it is stored on every start that does not end in closing the form.
-                WriteModuleSettings(SELDAREX.Authorize.modules);
-                foreach (string mod in SELDAREX.Authorize.modules)
+                WriteModuleSettings(Authorize.modules);
+                foreach (string mod in Authorize.modules)
                 {
                     switch (mod)
                     {
@@ -668,6 +681,35 @@ namespace SELDAREX.NCData
         private void Form1_Load(object sender, EventArgs e)
         {
             SetLicense(0);
+            ShowBom();
+        }
+
+        /// <summary>
+        /// Shows the BOM that bom holds, read from fileName: its file and data version, then its
+        /// numbered timbers and plates in the two trees, and allows Create.
+        /// </summary>
+        private void ShowBom()
+        {
+            txtFile.Text = fileName;
+            txtDataVersion.Text = bom.DataVersion();
+            bom.NormaliseData();
+            radioChanged(this, EventArgs.Empty);
+            FillPlateTree();
+            btnCreate.Enabled = true;
+        }
+
+        private void btnBrowse_Click(object sender, EventArgs e)
+        {
+            var sd = new System.Windows.Forms.OpenFileDialog();
+            sd.Filter = "Evnoria BOM files (.twsbdb)|*.twsbdb|XML BOM files (.xml)|*.xml";
+            if (sd.ShowDialog() == DialogResult.OK)
+            {
+                BomDataSet ds = new BomDataSet();
+                ds.ReadXml(sd.FileName, System.Data.XmlReadMode.ReadSchema);
+                bom.SetData(ds);
+                fileName = sd.FileName;
+                ShowBom();
+            }
         }
 
         private void txtOnder_TextChanged(object sender, EventArgs e)
@@ -697,6 +739,19 @@ namespace SELDAREX.NCData
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             SaveRegSettings();
+        }
+
+        /// <summary>
+        /// Stores the timber grouping and the plate grouping, as the numbers SetGrouping and
+        /// SetPlateGrouping take, and the printer-tool choice for the user.
+        /// </summary>
+        private void SaveRegSettings()
+        {
+            int grouping = radioAllPanels.Checked ? 0 : radioByPanel.Checked ? 1 : radioSepTimbers.Checked ? 3 : 2;
+            int plateGrouping = rbAllPanels.Checked ? 0 : rbByPanel.Checked ? 1 : 2;
+            modRegistry.saveRegSettingUser("", "Grouping", grouping.ToString());
+            modRegistry.saveRegSettingUser("", "PlateGrouping", plateGrouping.ToString());
+            modRegistry.saveRegSettingUser("", "UsePrinterTool", chkUsePrinterTool.Checked.ToString());
         }
 
         private void picCSView_Click(object sender, EventArgs e)

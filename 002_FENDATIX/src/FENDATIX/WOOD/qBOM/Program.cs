@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using FENDATIX.WOOD.BOMInterfaces.bom.dataset;
 using FENDATIX.WOOD.BOMInterfaces;
+using SELDAREX.NCData;
 
 namespace FENDATIX.WOOD.qBOM
 {
@@ -38,7 +39,7 @@ namespace FENDATIX.WOOD.qBOM
             if (fn != "")
             {
                 Form1 itest = new Form1();
-                itest.ib = new FENDATIX.WOOD.qBOM.qBom();
+                itest.bom = new FENDATIX.WOOD.qBOM.qBom();
                 var ds = new BomDataSet();
                 try
                 {
@@ -47,7 +48,7 @@ namespace FENDATIX.WOOD.qBOM
                     ds.ReadXml(fn, System.Data.XmlReadMode.ReadSchema);
                     itest.fileName = fn;
 
-                    itest.ib.SetData(ds);
+                    itest.bom.SetData(ds);
 
                     itest.ShowDialog();
                 }
