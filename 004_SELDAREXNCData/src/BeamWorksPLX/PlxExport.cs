@@ -140,9 +140,8 @@ namespace SELDAREX.NCData.BeamWorksPLX
         }
 
         /// <summary>
-        /// This differs from CreateParts in three ways. It numbers parts with the running counter,
-        /// adds each row's panel name as "Element NR", and records a ".btlx" file name. It always
-        /// returns an empty string.
+        /// This differs from CreateParts in two ways. It numbers parts with the running counter and
+        /// adds each row's panel name as "Element NR". It always returns an empty string.
         /// </summary>
         public string CreatePartsJoined(TreeNode node, string projectnr, string onderdeel, bool usePrinterTool)
         {
@@ -202,7 +201,7 @@ namespace SELDAREX.NCData.BeamWorksPLX
                 toolprodparameslist.Add(BeamWorksPLX.GetOperations(tim));
                 root.Add(productNode);
                 tdr.Status = "OK";
-                tdr.FileName = projectnr + "_" + onderdeel + ".btlx";
+                tdr.FileName = projectnr + "_" + onderdeel + ".plx";
                 timOrd++;
             }
             return "";

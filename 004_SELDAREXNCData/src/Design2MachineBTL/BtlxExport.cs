@@ -234,7 +234,7 @@ namespace SELDAREX.NCData.Design2MachineBTL {
                 Boolean chk = Int32.TryParse(tim.Code, out useCode);
                 if (chk) {
                     if (useCode > 1)
-                        part.SetAttributeValue("Comments", "geprofileerd hout");
+                        part.SetAttributeValue("Annotation", "geprofileerd hout");
                 }
 
                 part.Add(GetOperations(tim, at.TimlDx + " " + Math.Round(at.Length, 0).ToString(),usePrinterTool));

@@ -276,10 +276,8 @@ namespace SELDAREX.NCData.Design2MachineBTL
                     StartY = tim.B / 2 - nco.CrossMeasY;
 
                     // Angle
-                    if (nco.Orientation == 2)
+                    if (nco.Orientation == 1)
                     {
-                        // On planes 1 and 3, orientation 2 (not 1) picks the mirrored angle, so
-                        // the tested orientation value differs between the two branches.
                         Angle = AngleTools.CorrectAngle(270 - nco.Angle, 0, 180);
                     }
                     else
@@ -301,7 +299,7 @@ namespace SELDAREX.NCData.Design2MachineBTL
                     double BevelTmp = AngleTools.CorrectAnglePosNeg(-nco.Bevel);
                     if (!CompareTools.IsSameAngle(Inclination, 90))
                     {
-                        if (nco.Orientation == 2)
+                        if (nco.Orientation == 1)
                         {
                             StartX -= nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad(90 - Inclination));
                             if (BevelTmp < 0)

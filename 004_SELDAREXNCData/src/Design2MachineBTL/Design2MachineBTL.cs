@@ -189,9 +189,7 @@ namespace SELDAREX.NCData.Design2MachineBTL
                 // until the next one starts.
                 GetOperations(tim, timber.TimlDx + " " + Math.Round (timber.Length, 0).ToString(), usePrinterTool);
                 timber.Status = "OK";
-                // The file name recorded on the row ends in ".btlx", while the method returns a
-                // ".btl" name.
-                timber.FileName = projectnr + "_" + onderdeel + ".btlx";
+                timber.FileName = projectnr + "_" + onderdeel + ".btl";
             }
             return projectnr + "_" + onderdeel + ".btl";
         }

@@ -793,7 +793,7 @@ namespace SELDAREX.NCData.HaMCSV
                 hamCsvData += seperator + getAngle(ANG4) + seperator + getSize(YL4);
                 hamCsvData += seperator + getSize(DL);
                 hamCsvData += seperator + getAngle(RA1) + seperator + getAngle(RA2) + seperator + getAngle(RA3) + seperator + getAngle(RA4);
-                hamCsvData += seperator + n1 + seperator + n2 + seperator + n3 + seperator + n4 + seperator + n5 + seperator + n6 + seperator + n7 + seperator + n8 + seperator + n9 + seperator + n10 + seperator + n11 + seperator + n12 + seperator + n13 + seperator + n14 + seperator + n15;
+                hamCsvData += seperator.ToString() + n1 + seperator + n2 + seperator + n3 + seperator + n4 + seperator + n5 + seperator + n6 + seperator + n7 + seperator + n8 + seperator + n9 + seperator + n10 + seperator + n11 + seperator + n12 + seperator + n13 + seperator + n14 + seperator + n15;
                 hamCsvData += seperator + getString(s1) + seperator + getString(s2) + seperator + getString(s3) + seperator + getString(s4) + seperator + getString(s5);
                 hamCsvData += seperator + getString(s6) + seperator + getString(s7) + seperator + getString(s8) + seperator + getString(s9) + seperator + getString(s10);
                 hamCsvData += seperator + getString(s11) + seperator + getString(s12) + seperator + getString(s13) + seperator + getString(s14) + seperator + getString(s15);

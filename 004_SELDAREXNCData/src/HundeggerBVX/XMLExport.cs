@@ -829,7 +829,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                         break;
                     case -3:
                     case 3:
-                        switch (tim.SideRightEnd.Code)
+                        switch (tim.SideLeftEnd.Code)
                         {
                             case -8:
                             case -7:
@@ -866,13 +866,13 @@ namespace SELDAREX.NCData.HundeggerBVX
                             case 6:
                             case 7:
                             case 8:
-                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, 180 - tim.TopRightEnd.Alfa, 0, tim.H, tim.Length));
+                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, 180 - tim.TopLeftEnd.Alfa, 0, tim.H, tim.Length));
                                 break;
                         }
 
                         break;
                     case -4:
-                        switch (tim.SideRightEnd.Code)
+                        switch (tim.SideLeftEnd.Code)
                         {
                             case -8:
                             case -7:
@@ -989,8 +989,8 @@ namespace SELDAREX.NCData.HundeggerBVX
                             case -2:
                             case 2:
                             case 9:
-                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, tim.SideLeftEnd.Alfa, 0, tim.TopLeftEnd.A, tim.Length));
-                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, tim.SideLeftEnd.Beta, 0, tim.TopLeftEnd.A, tim.Length));
+                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, tim.TopLeftEnd.Alfa, 0, tim.TopLeftEnd.A, tim.Length));
+                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, tim.TopLeftEnd.Beta, 0, tim.TopLeftEnd.A, tim.Length));
                                 break;
                         }
                         break;
@@ -1026,7 +1026,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                             z = tim.Length - tim.SideLeftEnd.C - maxCutAngle;
                             if (z > -tim.H)
                                 z = tim.Length - tim.SideLeftEnd.C + maxCutAngle;
-                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - tim.SideRightEnd.C, tim.B - tim.SideRightEnd.A, tim.B - tim.SideRightEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
+                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - tim.SideLeftEnd.C, tim.B - tim.SideLeftEnd.A, tim.B - tim.SideLeftEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             // This mirrors the right-end stepping, working inward from tim.Length.
                             // Example: Length = 5000, C = 900 gives step ends 4600, 4200, 4100 and
@@ -1069,10 +1069,10 @@ namespace SELDAREX.NCData.HundeggerBVX
 
                         else
                         {
-                            z = tim.Length - tim.SideRightEnd.C - maxCutAngle;
+                            z = tim.Length - tim.SideLeftEnd.C - maxCutAngle;
                             if (z > -tim.H)
                                 z = tim.Length - tim.SideLeftEnd.C + maxCutAngle;
-                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - tim.SideRightEnd.C, tim.SideRightEnd.A, tim.SideRightEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
+                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - tim.SideLeftEnd.C, tim.SideLeftEnd.A, tim.SideLeftEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             rightTotal = tim.Length;
                             while (rightTotal > tim.Length - tim.SideLeftEnd.C)

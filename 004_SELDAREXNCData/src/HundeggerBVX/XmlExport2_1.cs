@@ -966,10 +966,9 @@ namespace SELDAREX.NCData.HundeggerBVX
                             default: break;
                         }
                         break;
-                    // The side code tested here is the right end's, not the left end's.
                     case -3:   //Double H cut ----- //parall) OK
                     case 3: //Draaist mee met rotation    //OK
-                        switch (tim.SideRightEnd.Code)
+                        switch (tim.SideLeftEnd.Code)
                         {
                             case -8:
                             case -7:
@@ -1008,8 +1007,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                             case 6:
                             case 7:
                             case 8:
-                                // The angle here is taken from the right-end top values.
-                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 0, 180 - tim.TopRightEnd.Alfa, 0, tim.H, tim.Length));
+                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 0, 180 - tim.TopLeftEnd.Alfa, 0, tim.H, tim.Length));
 
                                 break;
 
@@ -1018,7 +1016,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                         break;
                     case -4:
                         //LeftBottomCorner OK
-                        switch (tim.SideRightEnd.Code)
+                        switch (tim.SideLeftEnd.Code)
                         {
                             case -8:
                             case -7:
@@ -1154,8 +1152,8 @@ namespace SELDAREX.NCData.HundeggerBVX
                             case -2:
                             case 2:
                             case 9:
-                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 0, tim.SideLeftEnd.Alfa, 0, tim.TopLeftEnd.A, tim.Length));
-                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 0, tim.SideLeftEnd.Beta, 0, tim.TopLeftEnd.A, tim.Length));
+                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 0, tim.TopLeftEnd.Alfa, 0, tim.TopLeftEnd.A, tim.Length));
+                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 0, tim.TopLeftEnd.Beta, 0, tim.TopLeftEnd.A, tim.Length));
                                 break;
                             default: break;
                         }
@@ -1201,9 +1199,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                             dado = tim.Length - tim.SideLeftEnd.C - dt_nocut;
                             if (dado > -tim.H)
                             { dado = tim.Length - tim.SideLeftEnd.C + dt_nocut; }
-                            // The dado position and depth are taken from the right-end values,
-                            // while the loop below uses the left-end ones.
-                            operations.Add(HundeggerBVX2_1.SawDado(1, dado, tim.Length - tim.SideRightEnd.C, tim.B - tim.SideRightEnd.A, tim.B - tim.SideRightEnd.A, lap_brdth, 0, HundeggerBVX2_1.DadoSawMeas.DSMOutside, HundeggerBVX2_1.DadoSawBladeOrient.DSBOLeft, HundeggerBVX2_1.DadoSawOffcut.DSONo));
+                            operations.Add(HundeggerBVX2_1.SawDado(1, dado, tim.Length - tim.SideLeftEnd.C, tim.B - tim.SideLeftEnd.A, tim.B - tim.SideLeftEnd.A, lap_brdth, 0, HundeggerBVX2_1.DadoSawMeas.DSMOutside, HundeggerBVX2_1.DadoSawBladeOrient.DSBOLeft, HundeggerBVX2_1.DadoSawOffcut.DSONo));
                             loper = tim.Length;
                             // Each lap is placed 40 beyond its step point, towards the far end.
                             // The last step is clamped to Length - C.
@@ -1249,10 +1245,10 @@ namespace SELDAREX.NCData.HundeggerBVX
                         }
                         else
                         {
-                            dado = tim.Length - tim.SideRightEnd.C - dt_nocut;
+                            dado = tim.Length - tim.SideLeftEnd.C - dt_nocut;
                             if (dado > -tim.H)
                             { dado = tim.Length - tim.SideLeftEnd.C + dt_nocut; }
-                            operations.Add(HundeggerBVX2_1.SawDado(1, dado, tim.Length - tim.SideRightEnd.C, tim.SideRightEnd.A, tim.SideRightEnd.A, lap_brdth, 0, HundeggerBVX2_1.DadoSawMeas.DSMOutside, HundeggerBVX2_1.DadoSawBladeOrient.DSBOLeft, HundeggerBVX2_1.DadoSawOffcut.DSONo));
+                            operations.Add(HundeggerBVX2_1.SawDado(1, dado, tim.Length - tim.SideLeftEnd.C, tim.SideLeftEnd.A, tim.SideLeftEnd.A, lap_brdth, 0, HundeggerBVX2_1.DadoSawMeas.DSMOutside, HundeggerBVX2_1.DadoSawBladeOrient.DSBOLeft, HundeggerBVX2_1.DadoSawOffcut.DSONo));
                         
                             loper = tim.Length;
                             while (loper > tim.Length - tim.SideLeftEnd.C)
