@@ -77,7 +77,10 @@ namespace NCData.Tests
             Call(w, "btnCreate_Click", w, EventArgs.Empty);
             string dir = Out(w, "G1");
             foreach (string d in new[] { "bvx2/bvx_sc3", "bvx2/bvx_cambium", "bvx/bvx_sc3", "bvx/bvx_cambium" })
+            {
                 Assert.Equal(new[] { "P100_G1.bvx" }, Files(dir + d));
+                Assert.Equal(6, System.Xml.Linq.XDocument.Load(dir + d + "/P100_G1.bvx").Descendants(d.EndsWith("sc3") ? "Part" : "RectangularPart").Count());
+            }
             Assert.Equal(new[] { "P100_G1.btlx" }, Files(dir + "btl/btlx"));
             Assert.Equal(new[] { "P100_G1.btl" }, Files(dir + "btl/btl"));
             Assert.Equal(new[] { "P100_G1.plx" }, Files(dir + "plx"));

@@ -245,8 +245,13 @@ namespace SELDAREX.NCData
                         }
                         // This runs once per checked folder, after that folder's timbers have been
                         // added. Joined parts collected so far are flushed into the open document
-                        // for each folder rather than once at the end. BVX 2.0 and the plain BTL
-                        // exporter get no such call here.
+                        // for each folder rather than once at the end. The plain BTL exporter
+                        // writes its parts as it goes and needs no such call.
+                        if (chkHBVX2.Checked)
+                        {
+                            BVx.AddPartsJoined(txtProjNR.Text, txtOnder.Text);
+                            BV21.AddPartsJoined(txtProjNR.Text, txtOnder.Text);
+                        }
                         if (chkBVX4.Checked)
                         {
                             BVx4.AddPartsJoined(txtProjNR.Text, txtOnder.Text);
