@@ -105,6 +105,11 @@ namespace NCData.Tests
             Assert.Equal(new[] { "P100_G2.bvx" }, Files(dir + "bvx2/bvx_sc3"));
             Assert.True(Get<CheckBox>(w, "chkCSVPlates").Checked);
             Assert.False(Get<CheckBox>(w, "chkSCM").Checked);
+
+            // A new project number moves the output folder too.
+            Get<TextBox>(w, "txtProjNR").Text = "P200";
+            w.GenerateData("G2");
+            Assert.Equal(new[] { "P200_G2.bvx" }, Files(Path.Combine(Path.GetDirectoryName(w.fileName), "P200_G2", "bvx2", "bvx_sc3")));
         }
 
         [Fact]
