@@ -17,31 +17,19 @@ namespace FENDATIX.WOOD.qBOM.BomDrawing
 
         public Image GetTopView(TopEnd left, TopEnd right, double h)
         {
-            Bitmap bmp = DrawBody(left.Alpha, right.Alpha, h);
-            using (Graphics g = Graphics.FromImage(bmp))
-            {
-                left.InsertTextLeft(g);
-                right.InsertTextRight(g);
-            }
-            return bmp;
+            return DrawView(left.Alpha, right.Alpha, h, g => { left.InsertTextLeft(g); right.InsertTextRight(g); });
         }
 
         public Image GetSideView(SideEnd left, SideEnd right, double b)
         {
-            Bitmap bmp = DrawBody(left.Alpha, right.Alpha, b);
-            using (Graphics g = Graphics.FromImage(bmp))
-            {
-                left.InsertTextLeft(g);
-                right.InsertTextRight(g);
-            }
-            return bmp;
+            return DrawView(left.Alpha, right.Alpha, b, g => { left.InsertTextLeft(g); right.InsertTextRight(g); });
         }
 
         /// <summary>
         /// Each end is cut at its angle (the label, in degrees); an end with no angle, or one of 0
-        /// or 90 degrees, is square.
+        /// or 90 degrees, is square. The ends' labels are drawn last.
         /// </summary>
-        private static Bitmap DrawBody(string leftAngle, string rightAngle, double size)
+        private static Bitmap DrawView(string leftAngle, string rightAngle, double size, Action<Graphics> labels)
         {
             float l = Offset(leftAngle), r = Offset(rightAngle);
             Bitmap bmp = new Bitmap(Width, Height);
@@ -54,6 +42,7 @@ namespace FENDATIX.WOOD.qBOM.BomDrawing
                 string text = string.Format(LENGHTFORMAT, size);
                 SizeF ts = g.MeasureString(text, BomFonts.Instance.Small);
                 g.DrawString(text, BomFonts.Instance.Small, Brushes.Black, (Left + Right - ts.Width) / 2, (Top + Bottom - ts.Height) / 2);
+                labels(g);
             }
             return bmp;
         }
