@@ -126,6 +126,18 @@ namespace NCData.Tests
         }
 
         [Fact]
+        public void SelectAllChecksAPanelUncheckedByHandAgain()
+        {
+            Form1 w = Window();
+            Get<CheckBox>(w, "chkSCM").Checked = true;
+            Get<TreeView>(w, "tvPlates").Nodes[0].Nodes[0].Checked = false;
+            Call(w, "cmdPlatesDeselectAll_Click", w, EventArgs.Empty);
+            Call(w, "cmdPlatesSelectAll_Click", w, EventArgs.Empty);
+            w.GeneratePlateData("G4");
+            Assert.Equal(4, Files(Out(w, "G4") + "dxf_plates").Length);
+        }
+
+        [Fact]
         public void SelectedTimberShowsItsPictures()
         {
             Form1 w = Window();

@@ -1298,6 +1298,7 @@ namespace SELDAREX.NCData
 			this.tvPlates.Size = new Size(360, 378);
 			this.tvPlates.TabIndex = 20;
 			this.tvPlates.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.tvPlates_NodeMouseClick);
+			this.tvPlates.AfterCheck += new TreeViewEventHandler(this.tvPlates_AfterCheck);
 			// 
 			// btnLicense
 			// 
