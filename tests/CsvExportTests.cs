@@ -50,6 +50,23 @@ namespace NCData.Tests
             Assert.Equal("3505.0", f[0]);
             Assert.Equal("135.00 95.0 90.00 0.0 60.00 20.0 135.00 25.0", string.Join(" ", f.Skip(8).Take(8)));
             Assert.Equal("1/90;3600.0;120.0;0.0;0;0;90;90;90;90;0;90", f[47]);
+
+            // The right end reads its own codes. 2B01's side -3 (alfa 60) leaves angle 2 square;
+            // 1A01's notch at side 5 (C 300, A 20) ends where its top cut 2 at 45° takes 45 off
+            // the cut length, though the left top code is -2. TigerStop keeps the notch's commas.
+            ds = Bom.Load().GetData();
+            BomDataSet.TimberRow r = ds.Timber.Single(t => t.TimberId == "2B01");
+            r["SR_EndCode"] = "-3"; r["SR_Alfa"] = Math.PI / 3; r["SR_Beta"] = Math.PI / 4;
+            r = ds.Timber.Single(t => t.TimberId == "1A01");
+            r["SR_EndCode"] = "5"; r["SR_A"] = 20.0; r["SR_C"] = 300.0;
+            r["TR_EndCode"] = "2"; r["TR_Alfa"] = Math.PI / 4; r["TL_EndCode"] = "-2";
+            file = new HaM().CreateTSCsv(Node(ds, "S1"), ts, "P100", "G1", "", true);
+            string[][] rows = File.ReadAllLines(ts + file).Select(l => l.Split(';')).ToArray();
+            Assert.Equal("2355.0 1/90,2055.0,20.0,300.0,0,0,90,90,90,90,0,90", rows[0][0] + " " + rows[0][47]);
+            Assert.Equal("90.00 0.0 90.00 0.0 120.00 95.0", string.Join(" ", rows[1].Skip(10).Take(6)));
+            file = new EasyStop().CreateESCsv(Node(ds, "S1"), es, "P100", "G1", "", true);
+            rows = File.ReadAllLines(es + file).Select(l => l.Split(';')).ToArray();
+            Assert.Equal("2055.0 90.00", rows[0][50] + " " + rows[1][12]);
         }
 
         [Fact]

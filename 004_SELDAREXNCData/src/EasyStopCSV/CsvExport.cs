@@ -166,7 +166,7 @@ namespace SELDAREX.NCData.EasyStopCSV
                     ANG2 = 180 - tim.SideRightEnd.Beta; YL2 = tim.SideRightEnd.B; ANG4 = (tim.SideRightEnd.Alfa); YL4 = tim.SideRightEnd.A;
                     break;
                 case -3:              //Hip 1
-                    ANG2 = tim.SideRightEnd.Beta; YL2 = 0; ANG4 = 180 - tim.SideRightEnd.Alfa; YL4 = b;
+                    ANG2 = 90; YL2 = 0; ANG4 = 180 - tim.SideRightEnd.Alfa; YL4 = b;
                     break;
                 case 4:               //Birds 2
                     ANG2 = 180 - tim.SideRightEnd.Alfa; YL2 = tim.SideRightEnd.A; ANG4 = 90; YL4 = 0;
@@ -333,11 +333,9 @@ namespace SELDAREX.NCData.EasyStopCSV
             switch (tim.SideRightEnd.Code)
             {
                 case 5:                                                                                     //No cuts end 2
-                    // This checks the left top end, not the right one, when placing the right-hand
-                    // notch.
-                    if (tim.TopLeftEnd.Code == 2)
+                    if (tim.TopRightEnd.Code == 2)
                     {
-                        cutdepth = -h / Math.Tan(DegToRad(tim.TopLeftEnd.Alfa));
+                        cutdepth = -h / Math.Tan(DegToRad(tim.TopRightEnd.Alfa));
                     }
                     else
                         cutdepth = 0;
@@ -346,9 +344,9 @@ namespace SELDAREX.NCData.EasyStopCSV
                     cnt = addCutout(CL - tim.SideRightEnd.C + cutdepth, tim.SideRightEnd.C, tim.SideRightEnd.A, 1, cnt);
                     break;
                 case -5:                                                                                     //No cuts end 1
-                    if (tim.TopLeftEnd.Code == 2)
+                    if (tim.TopRightEnd.Code == 2)
                     {
-                        cutdepth = -h / Math.Tan(DegToRad(tim.TopLeftEnd.Alfa));
+                        cutdepth = -h / Math.Tan(DegToRad(tim.TopRightEnd.Alfa));
                     }
                     else
                         cutdepth = 0;

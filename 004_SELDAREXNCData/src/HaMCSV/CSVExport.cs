@@ -270,7 +270,7 @@ namespace SELDAREX.NCData.HaMCSV
                         break;
                     case -3:
                         {
-                            ANG2 = tim.SideRightEnd.Beta;
+                            ANG2 = 90.0;
                             YL2 = 0.0;
                             ANG4 = 180.0 - tim.SideRightEnd.Alfa;
                             YL4 = W;
@@ -553,10 +553,8 @@ namespace SELDAREX.NCData.HaMCSV
                 switch (tim.SideRightEnd.Code)
                 {
                     case 5:
-                        // This also reads the left end's top code, just as the left-end notch
-                        // cases above do.
-                        if (tim.TopLeftEnd.Code == 2)
-                            ang = -H / Math.Tan(DegToRad(tim.TopLeftEnd.Alfa)); //for start at contact line.
+                        if (tim.TopRightEnd.Code == 2)
+                            ang = -H / Math.Tan(DegToRad(tim.TopRightEnd.Alfa)); //for start at contact line.
                         else
                             ang = 0;
 
@@ -565,8 +563,8 @@ namespace SELDAREX.NCData.HaMCSV
                         ndx = addCutout(CL - tim.SideRightEnd.C + ang, tim.SideRightEnd.C, tim.SideRightEnd.A, 1, ndx);
                         break;
                     case -5:
-                        if (tim.TopLeftEnd.Code == 2)
-                            ang = -H / Math.Tan(DegToRad(tim.TopLeftEnd.Alfa)); //for start at contact line.
+                        if (tim.TopRightEnd.Code == 2)
+                            ang = -H / Math.Tan(DegToRad(tim.TopRightEnd.Alfa)); //for start at contact line.
                         else
                             ang = 0;
 
@@ -814,11 +812,11 @@ namespace SELDAREX.NCData.HaMCSV
 
             public string getString(string Str)
             {
-                // Text fields are cut to 120 characters and have their commas removed, so they
-                // cannot break comma-separated HaM lines.
+                // Text fields are cut to 120 characters; in HaM files they have their commas removed,
+                // so they cannot break comma-separated HaM lines.
                 if (Str.Length > 120)
                     Str = Str.Substring(0, 120);
-                return Str.Replace(",", "");
+                return this.OutputType == eCSVType.HaM ? Str.Replace(",", "") : Str;
             }
 
            
