@@ -40,7 +40,8 @@ namespace SELDAREX.NCData
 
         /// <summary>
         /// If no shifted value lands in [min, max], returns the midpoint. For example, 400 in [0,
-        /// 90] gives 40, while 200 gives 45.
+        /// 90] gives 40, while 200 gives 45. A value still below min after one turn back is moved
+        /// up by max: in the [0, 180] of the lap writers a half turn, so 240 gives 60.
         /// </summary>
         public static double CorrectAngle(double angle,double min,double max)
         {

@@ -1,13 +1,14 @@
 // Stand-in for FastReport's Report (a report renderer, not rebuilt here). Load reads the report
 // file, RegisterData keeps the data set, and Show opens a plain window that lists each registered
 // table with its row count.
+using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using System.Xml;
 
 namespace FastReport
 {
-    public class Report
+    public class Report : Component
     {
         private string reportFile;
         private DataSet data;

@@ -51,12 +51,13 @@ namespace FENDATIX.WOOD.qBOM {
         }
 
         public void MakeReport() {
-            Report report = new Report();
-            // The report layout is loaded from bom.frx as a relative path, so it is looked up from
-            // the process working directory.
-            report.Load("bom.frx");
-            report.RegisterData(Dataset);
-            report.Show();
+            using (Report report = new Report()) {
+                // The report layout is loaded from bom.frx as a relative path, so it is looked up
+                // from the process working directory.
+                report.Load("bom.frx");
+                report.RegisterData(Dataset);
+                report.Show();
+            }
         }
 
         public void SaveData(string filename) {
@@ -153,7 +154,8 @@ namespace FENDATIX.WOOD.qBOM {
                         if (bplate.IsRect == 1 && bplate.Holes.Count == 0) {
                             Dataset.PlateIndex.AddPlateIndexRow(ncode, (byte[])null);
                         } else {
-                            Dataset.PlateIndex.AddPlateIndexRow(ncode, ImageConverter.imageToByteArray(bompd.GetPlateImage(bplate)));
+                            using (Image img = bompd.GetPlateImage(bplate))
+                                Dataset.PlateIndex.AddPlateIndexRow(ncode, ImageConverter.imageToByteArray(img));
                         }
                         shapeDone = true;
                     }
@@ -314,6 +316,9 @@ namespace FENDATIX.WOOD.qBOM {
                     sidebt = ImageConverter.imageToByteArray(sideImg);
                 if (null != csImg)
                     csbt = ImageConverter.imageToByteArray(csImg);
+                topImg?.Dispose();
+                sideImg?.Dispose();
+                csImg?.Dispose();
 
                 // -1 marks a group with no cross-section dimensions and 0 a group that has them.
                 short nocs = -1;
