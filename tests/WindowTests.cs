@@ -123,6 +123,22 @@ namespace NCData.Tests
             Assert.Equal("G3", Get<TextBox>(w, "txtOnder").Text);
             Assert.Equal(4, Files(Out(w, "G3") + "dxf_plates").Length);
             Assert.False(Directory.Exists(Out(w, "G3") + "csv_plates"));
+
+            // A BOM without a project row shows its timbers and plates under a "Project" root.
+            w.bom.GetData().Project.Clear();
+            foreach (int grouping in new[] { 0, 1 })
+            {
+                w.SetGrouping(grouping);
+                Call(w, "radioChanged", w, EventArgs.Empty);
+                Assert.Equal("Project", Get<TreeView>(w, "treeView1").Nodes[0].Text);
+            }
+            w.SetPlateGrouping(0);
+            Assert.Equal("Project(OSB-12(OSB,OSB-H),GYP-15(GK))", Shape(Get<TreeView>(w, "tvPlates").Nodes));
+            w.SetPlateGrouping(1);
+            w.output_formats = new List<string> { "HaM and Tigerstop CSV", "SCM plates DXF" };
+            w.GenerateData("G5");
+            Assert.NotEmpty(Files(Out(w, "G5") + "csv_ham"));
+            Assert.Equal(4, Files(Out(w, "G5") + "dxf_plates").Length);
         }
 
         [Fact]
@@ -135,6 +151,12 @@ namespace NCData.Tests
             Call(w, "cmdPlatesSelectAll_Click", w, EventArgs.Empty);
             w.GeneratePlateData("G4");
             Assert.Equal(4, Files(Out(w, "G4") + "dxf_plates").Length);
+
+            // Checking one plate checks its article, panel and project, and no other plate.
+            Call(w, "cmdPlatesDeselectAll_Click", w, EventArgs.Empty);
+            Get<TreeView>(w, "tvPlates").Nodes[0].Nodes[1].Nodes[1].Nodes[0].Checked = true;
+            w.GeneratePlateData("G6");
+            Assert.Equal(new[] { "P100_G6-GYP-15_GK-W2-2600x1200_001-001.dxf" }, Files(Out(w, "G6") + "dxf_plates"));
         }
 
         [Fact]
@@ -215,6 +237,20 @@ namespace NCData.Tests
 
             w.SetPlateGrouping(0);
             Assert.Equal("P100(OSB-12(OSB,OSB-H),GYP-15(GK))", Shape(plates.Nodes));
+
+            // By panel, rows of one size or thickness stay apart when their code, article or
+            // shape differs.
+            BomDataSet ds = w.bom.GetData();
+            foreach (BomDataSet.TimberRow t in ds.Timber) t.ProdCopies = 1;
+            ds.Timber.Single(t => t.TimberId == "1A03").Length = 2400;
+            ds.Plate.Single(p => p.PlateID == "PL02").Lenght = 1200;
+            ds.Plate.Single(p => p.PlateID == "PL04").Thickness = 12;
+            w.SetGrouping(1);
+            w.SetPlateGrouping(1);
+            Call(w, "ShowBom");
+            Assert.Equal("P100(W1(45x145(C24-45x145(B1)),45x95(C24-45x95(S1,S2))),W2(45x145(C24-45x145(B2,B3)),45x95(C24-45x95(S1))))", Shape(timbers.Nodes));
+            Assert.Equal("P100(W1(OSB-12(OSB)),W2(OSB-12(OSB-H),GYP-15(GK)))", Shape(plates.Nodes));
+            Assert.Equal(2, ((List<BomDataSet.PlateRow>)plates.Nodes[0].Nodes[0].Tag).Count);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace SELDAREX.NCData {
             TreeNode rootNode = new TreeNode("Project");
             // With several project rows, a root node is added for each one. Only the last root
             // gets the article nodes, because rootNode is reassigned on every pass. With no
-            // project rows, the "Project" node is never added, so Nodes[0] at the end throws.
+            // project rows, the "Project" node is the root.
             foreach (DataRow row in moves) {
                 //reference
                 rootNode = new TreeNode(row.Field<string>("ProjectNumber"));
@@ -33,6 +33,7 @@ namespace SELDAREX.NCData {
                 rootNode.Checked = true;
                 this.tvPlates.Nodes.Add(rootNode);
             }             
+            if (this.tvPlates.Nodes.Count == 0) this.tvPlates.Nodes.Add(rootNode);
 
             //find the Add the pieces
             foreach (BomDataSet.GroupsRow grow in this.bom.GetData().Groups.AsEnumerable().Select(g => g)) {
@@ -77,7 +78,7 @@ namespace SELDAREX.NCData {
             var moves = from p in this.bom.GetData().Project.AsEnumerable() select p;
             TreeNode rootNode = new TreeNode("Project");
             // As in FillPlateTree, only the last project root receives the panel nodes. With no
-            // project rows, Nodes[0] at the end throws.
+            // project rows, the "Project" node is the root.
             foreach (DataRow row in moves) {
                 //reference
                 rootNode = new TreeNode(row.Field<string>("ProjectNumber"));
@@ -92,6 +93,7 @@ namespace SELDAREX.NCData {
                 rootNode.Checked = true;
                 this.tvPlates.Nodes.Add(rootNode);
             }
+            if (this.tvPlates.Nodes.Count == 0) this.tvPlates.Nodes.Add(rootNode);
             //create a list to hold all plates
             rootNode.Tag = new List<BomDataSet.PlateRow>();
             var panels = this.bom.GetData().Panel;
@@ -102,11 +104,11 @@ namespace SELDAREX.NCData {
                 rootNode.Nodes.Add(panelNode);
                 panelNode.Checked = true;
                 panelNode.Tag = new List<BomDataSet.PlateRow>();
-                var res = plates.AsEnumerable().Where(at => at.PanelRow == panelres).GroupBy(pan => pan.Thickness).Select(cgp => new { CNT = cgp.Count(), LPlate = cgp.First() });
+                var res = plates.AsEnumerable().Where(at => at.PanelRow == panelres).GroupBy(pan => new { pan.Thickness, pan.RefIDx }).Select(cgp => new { CNT = cgp.Count(), LPlate = cgp.First() });
                 foreach (var r in res) {
                     // Copies is a short, so a count above 32767 wraps around. Only the first plate
-                    // of each thickness is kept, so plates of one thickness that differ in article
-                    // or code are merged into that first plate's group.
+                    // of each thickness and drawing number is kept; NormaliseData gives one number
+                    // only to plates alike in article, code and shape.
                     r.LPlate.Copies = (short)r.CNT;
                     ((List<BomDataSet.PlateRow>)panelNode.Tag).Add(r.LPlate);
                     ((List<BomDataSet.PlateRow>)rootNode.Tag).Add(r.LPlate);
@@ -212,22 +214,31 @@ namespace SELDAREX.NCData {
 
       
 
+        private bool checkingParent;
+
         /// <summary>
         /// If rib is selected check all sub ribs
         /// if sub rib checked check parent rib
         /// </summary>
         private void tvPlates_AfterCheck(object sender, TreeViewEventArgs e) {
             // Setting Checked on a child raises AfterCheck again for that child. This cascades the
-            // state down the whole subtree.
-            foreach (TreeNode childNode in e.Node.Nodes) {
-                childNode.Checked = e.Node.Checked;
+            // state down the whole subtree, but not from a parent that its checked child checks,
+            // so the parent's other children stay as they are.
+            if (!this.checkingParent) {
+                foreach (TreeNode childNode in e.Node.Nodes) {
+                    childNode.Checked = e.Node.Checked;
+                }
             }
             //xelf checked check parent
             if (e.Node.Checked) {
                 try {
                     // A root node has no parent. The exception is swallowed so checking a root
                     // does not throw.
-                    if (!e.Node.Parent.Checked) e.Node.Parent.Checked = true;
+                    if (!e.Node.Parent.Checked) {
+                        this.checkingParent = true;
+                        e.Node.Parent.Checked = true;
+                        this.checkingParent = false;
+                    }
                 }
                 catch (NullReferenceException) {
                 }

@@ -18,7 +18,7 @@ namespace SELDAREX.NCData
                                              select miProj;
 
 
-            TreeNode mNodeProject = new TreeNode("Project");
+            TreeNode mNodeProject = new TreeNode("Project") { Checked = true };
 
 
             foreach (DataRow r in mProjects)
@@ -32,6 +32,7 @@ namespace SELDAREX.NCData
 
                 treeView1.Nodes.Add(mNodeProject);
             }
+            if (treeView1.Nodes.Count == 0) treeView1.Nodes.Add(mNodeProject);
 
             foreach (BomDataSet.GroupsRow mGroupRow in bom.GetData().Groups.AsEnumerable())
             {
@@ -67,7 +68,7 @@ namespace SELDAREX.NCData
 
                     var queryArt =
                         from tmb in diPanel.Timbers.AsEnumerable()
-                        group tmb by new { tmb.Length, tmb.ProdCopies } into grp
+                        group tmb by new { tmb.Length, tmb.ProdCopies, tmb.Code } into grp
                         select new
                         {
                             LTimber = grp.First(),
@@ -144,7 +145,7 @@ namespace SELDAREX.NCData
                                              select miProj;
 
 
-            TreeNode mNodeProject = new TreeNode("Project");
+            TreeNode mNodeProject = new TreeNode("Project") { Tag = new List<BomDataSet.TimberRow>() };
 
 
             foreach (DataRow r in mProjects)
@@ -158,6 +159,7 @@ namespace SELDAREX.NCData
 
                 treeView1.Nodes.Add(mNodeProject);
             }
+            if (treeView1.Nodes.Count == 0) treeView1.Nodes.Add(mNodeProject);
 
             foreach (BomDataSet.GroupsRow mGroupRow in bom.GetData().Groups.AsEnumerable())
             {

@@ -771,6 +771,7 @@ namespace SELDAREX.NCData
                 fp.hxb = tr.H + "x" + tr.B;
                 fp.UpdateImage();
                 fp.ShowDialog();
+                fp.Dispose();
             }
         }
 
@@ -783,6 +784,7 @@ namespace SELDAREX.NCData
                 fp.image = tr.TimberIndexRow.ImageTop;
                 fp.UpdateImage();
                 fp.ShowDialog();
+                fp.Dispose();
             }
         }
 
@@ -795,6 +797,7 @@ namespace SELDAREX.NCData
                 fp.image = tr.TimberIndexRow.ImageSide;
                 fp.UpdateImage();
                 fp.ShowDialog();
+                fp.Dispose();
             }
         }
 
