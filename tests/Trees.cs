@@ -11,7 +11,7 @@ namespace NCData.Tests
 {
     /// <summary>
     /// The timber tree as Form1.FillTreeByPanelJoined builds it: project → "HxB" → article → code,
-    /// each node's Tag a List of TimberRow. Rows alike in length, copies and code join into the
+    /// each node's Tag a List of TimberRow. Rows alike in length, copies, article and code join into the
     /// first of them, whose ProdCopies then counts them; every row gets PanelName as the window sets it.
     /// </summary>
     static class Trees
@@ -21,7 +21,7 @@ namespace NCData.Tests
             var project = new TreeNode(ds.Project[0].ProjectNumber) { Tag = new List<BomDataSet.TimberRow>() };
             foreach (var dim in ds.Timber.Where(keep ?? (t => true)).OrderBy(t => t.H).ThenByDescending(t => t.B).GroupBy(t => new { t.B, t.H }))
             {
-                var rows = dim.GroupBy(t => new { t.Length, t.ProdCopies, t.Code })
+                var rows = dim.GroupBy(t => new { t.Length, t.ProdCopies, t.ArtNr, t.Code })
                     .Select(g => { g.First().ProdCopies = g.Count(); return g.First(); }).ToList();
                 var dimNode = new TreeNode($"{dim.Key.H:0}x{dim.Key.B:0}") { Tag = rows };
                 project.Nodes.Add(dimNode);

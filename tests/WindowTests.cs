@@ -243,12 +243,13 @@ namespace NCData.Tests
             BomDataSet ds = w.bom.GetData();
             foreach (BomDataSet.TimberRow t in ds.Timber) t.ProdCopies = 1;
             ds.Timber.Single(t => t.TimberId == "1A03").Length = 2400;
+            ds.Timber.Single(t => t.TimberId == "1A02").ArtNr = "GL24-45x95";
             ds.Plate.Single(p => p.PlateID == "PL02").Lenght = 1200;
             ds.Plate.Single(p => p.PlateID == "PL04").Thickness = 12;
             w.SetGrouping(1);
             w.SetPlateGrouping(1);
             Call(w, "ShowBom");
-            Assert.Equal("P100(W1(45x145(C24-45x145(B1)),45x95(C24-45x95(S1,S2))),W2(45x145(C24-45x145(B2,B3)),45x95(C24-45x95(S1))))", Shape(timbers.Nodes));
+            Assert.Equal("P100(W1(45x145(C24-45x145(B1)),45x95(C24-45x95(S1,S2),GL24-45x95(S1))),W2(45x145(C24-45x145(B2,B3)),45x95(C24-45x95(S1))))", Shape(timbers.Nodes));
             Assert.Equal("P100(W1(OSB-12(OSB)),W2(OSB-12(OSB-H),GYP-15(GK)))", Shape(plates.Nodes));
             Assert.Equal(2, ((List<BomDataSet.PlateRow>)plates.Nodes[0].Nodes[0].Tag).Count);
         }

@@ -68,7 +68,7 @@ namespace SELDAREX.NCData
 
                     var queryArt =
                         from tmb in diPanel.Timbers.AsEnumerable()
-                        group tmb by new { tmb.Length, tmb.ProdCopies, tmb.Code } into grp
+                        group tmb by new { tmb.Length, tmb.ProdCopies, tmb.ArtNr, tmb.Code } into grp
                         select new
                         {
                             LTimber = grp.First(),
@@ -181,7 +181,7 @@ namespace SELDAREX.NCData
 
                 var queryArt =
                         from tmb in diGroup.Timbers.AsEnumerable()                      
-                        group tmb by new { tmb.Length, tmb.ProdCopies, tmb.Code } into grp
+                        group tmb by new { tmb.Length, tmb.ProdCopies, tmb.ArtNr, tmb.Code } into grp
                         select new
                         {
                             LTimber = grp.First(),
