@@ -73,6 +73,10 @@ namespace NCData.Tests
             TreeNode s1 = Trees.Codes(Trees.Joined(ds)).Single(n => n.Text == "S1");
             Assert.Equal("P100_G1_W1_C24-45x95_45x95_S1.btlx", x.CreateXml(s1, dir, "P100", "G1", "W1", false, false));
             Assert.Equal("P100_G1_C24-45x95_45x95_S1.btlx", x.CreateXml(s1, dir, "P100", "G1", "W1", true, false));
+            // That file holds a Part for each of the node's rows: 1A01, 1A02 and 2B01 in the
+            // tree built again above.
+            Assert.Equal(Enumerable.Repeat("W1 45x95 1", 3), Values(XDocument.Load(dir + "P100_G1_W1_C24-45x95_45x95_S1.btlx")
+                .Root.Element("Job").Element("Parts").Elements("Part"), "Name", "PartId", "ReqQuantity"));
         }
 
         [Fact]
@@ -94,10 +98,16 @@ namespace NCData.Tests
             // One block per row (1A01 and 2B01), sizes in tenths; a UID per timber the row stands
             // for, its id read as hex: 1A01 and 1A02 for the first, 2B01 for the second.
             Assert.Equal(2, lines.Count(l => l == "[PART]"));
+            Assert.Equal(new[] { "1", "2" }, lines.Where(l => l.StartsWith("SINGLEMEMBERNUMBER:")).Select(l => l.Substring(20)));
             Assert.Equal(new[] { "00024000", "00027000" }, lines.Where(l => l.StartsWith("LENGTH:")).Select(l => l.Substring(20)));
             Assert.Equal(new[] { "6657", "6658", "11009" }, lines.Where(l => l.StartsWith("UID:")).Select(l => l.Substring(20)));
             Assert.Equal(new[] { "2", "1" }, lines.Where(l => l.StartsWith("COUNT:")).Select(l => l.Substring(20)));
             Assert.Equal("P100_G1.btl", ds.Timber.Single(t => t.TimberId == "2B01").FileName);
+
+            // By panel, the node gets its own file holding a Part for each row.
+            string file = x.CreateXml(s1, dir, "P100", "G1", "W1", false, false);
+            Assert.Equal(new[] { "W1 45x95 2", "W1 45x95 1" }, Values(XDocument.Load(dir + file)
+                .Root.Element("Job").Element("Parts").Elements("Part"), "Name", "PartId", "ReqQuantity"));
         }
 
         [Fact]
@@ -125,6 +135,13 @@ namespace NCData.Tests
 
             TreeNode s1 = Trees.Codes(Trees.Joined(ds)).Single(n => n.Text == "S1");
             Assert.Equal("P100_G1_W1_C24-45x95_45x95_S1.plx", x.CreateXml(s1, dir, "P100", "G1", "W1", false, false));
+
+            // A top-right end of code -2 bevels by its own angle, as the left end does: 60 stays 60.
+            BomDataSet.TimberRow rafter = ds.Timber.Single(t => t.TimberId == "1A03");
+            rafter["TR_EndCode"] = "-2";
+            rafter["TR_Alfa"] = Math.PI / 3;
+            string file = x.CreateXml(Trees.Of(rafter), dir, "P100", "G1", "W1", false, false);
+            Assert.Equal(new[] { "D1_bevel 60" }, Values(XDocument.Load(dir + file).Descendants("item").Where(i => (string)i.Attribute("key") == "D1_bevel"), "key", "value"));
         }
 
         [Fact]
@@ -150,6 +167,14 @@ namespace NCData.Tests
             hip.ReferenceSide = 2;
             Assert.Equal(new[] { "4 45 60" }, Values(Btlx(rafter).Elements(D2m + "LongitudinalCut"), "ReferencePlaneID", "StartY", "Inclination"));
             Assert.Equal("4-010-3        Longitudinal Cut", Btl(rafter)[0]);
+            // On side 4 without an angle it mirrors side 2: from plane 3 (BTLX) or 2 (BTL), the
+            // depth 45 projected through a bevel of 60, 45·tan 30.
+            hip.ReferenceSide = 4;
+            hip.Angle = 0;
+            hip.Bevel = 60;
+            Assert.Equal(new[] { "3 25.98 60" }, Values(Btlx(rafter).Elements(D2m + "LongitudinalCut"), "ReferencePlaneID", "StartY", "Inclination"));
+            Assert.Equal("4-010-2        Longitudinal Cut", Btl(rafter)[0]);
+            Assert.StartsWith("P01:00000000   P02:00000260", Btl(rafter)[1]);
             // A drilling on side 3 without a depth: BTLX keeps 0, BTL drills through the height.
             BomDataSet.TimberNCOperationRow drill = rafter.GetTimberNCOperationRows().Single(o => o.OperationType == 3);
             drill.ReferenceSide = 3;
@@ -171,7 +196,7 @@ namespace NCData.Tests
             lap.Angle = 30;
             lap.Bevel = 15;
             Assert.Equal(new[] { "2 end 992.37 72.5 60 105 208.22 145 20" }, Values(Btlx(beam).Elements(D2m + "Lap"), lapValues));
-            Assert.StartsWith("P01:00009924   P02:00000725   P03:00000000   P03:00000320   P06:00000600   P07:00001050", Btl(beam)[1]);
+            Assert.StartsWith("P01:00009924   P02:00000725   P03:00000000   P04:00000320   P06:00000600   P07:00001050", Btl(beam)[1]);
             // A closed lap (bevel 0) starts at its ClosedLap corner, half its length before X.
             lap.Bevel = 0;
             lap.OpenLap = false;

@@ -32,13 +32,11 @@ namespace SELDAREX.NCData.BeamWorksPLX
                     break;
             }
 
-            // The top-right code -2 gives 90 - Alfa here, not Alfa as on the left end. With Alfa
-            // 30 that is 60, against 150 for code 2. The two ends do not mirror each other, so
-            // keep them separate when changing either one.
+            // The top-right code picks the bevel for the right end the same way.
             switch (tim.TopRightEnd.Code)
             {
                 case (-2):
-                    AngleBevelX2 = 90 - tim.TopRightEnd.Alfa;
+                    AngleBevelX2 = tim.TopRightEnd.Alfa;
                     break;
                 case (2):
                     AngleBevelX2 = 180 - tim.TopRightEnd.Alfa;

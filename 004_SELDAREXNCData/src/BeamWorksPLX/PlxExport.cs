@@ -293,7 +293,7 @@ namespace SELDAREX.NCData.BeamWorksPLX
                 {
                     itemNode = new XElement("item");
                     itemNode.SetAttributeValue("key", "Element NR");
-                    itemNode.SetAttributeValue("value", panelname);
+                    itemNode.SetAttributeValue("value", panelname.TrimStart('_'));
                     usercolumnNode.Add(itemNode);
                 }
 

@@ -72,9 +72,9 @@ namespace SELDAREX.NCData.Design2MachineBTL {
 
                 if (nco.ReferenceSide == 4) {
                     if (nco.Angle == 0) {
-                        // StartY is measured from the far face, so it is the timber height H minus
-                        // CrossMeasY.
-                        StartY = tim.H - nco.CrossMeasY;
+                        // Plane 3 is plane 1 turned over, so StartY is the depth projected
+                        // through the bevel, as for side 2.
+                        StartY = nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad(90 - nco.Bevel));
                         Inclination = nco.Bevel;
                         ReferencePlaneID = 3;
                     } else {

@@ -338,12 +338,13 @@ namespace SELDAREX.NCData.Design2MachineBTL {
             settings.NewLineOnAttributes = true;
             settings.ConformanceLevel = ConformanceLevel.Document;
 
-            // Only the XmlRoot element and its attributes are written. The Job document built
-            // above is loaded but never saved into this file.
+            // The XmlRoot element and its attributes are written by hand, and the Job document
+            // built above is saved inside it, as SaveXML does with Project.
             using (var writer = XmlWriter.Create(bd + fileName, settings)) {
                 writer.WriteStartElement("XmlRoot");
                 writer.WriteAttributeString("xmlns", "xsi", null, @"http://www.w3.org/2001/XMLSchema-instance");
                 writer.WriteAttributeString("schemaLocation", null, @"urn:nsSBAK SBAK.xsd");
+                xmlDocument.Save(writer);
 
                 writer.Flush();
                 writer.Close();

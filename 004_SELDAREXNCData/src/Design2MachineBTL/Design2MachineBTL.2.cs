@@ -510,10 +510,8 @@ namespace SELDAREX.NCData.Design2MachineBTL
             // Параметры
             pname = bexp.GenerateParamName("P01", 4) + bexp.GenerateValue(lap.StartX, 1, 8) + "   ";
             pname = pname + bexp.GenerateParamName("P02", 4) + bexp.GenerateValue(lap.StartY, 1, 8) + "   ";
-            // P03 is written twice, first as the start depth 0 and then as 32 for the tool index,
-            // so whatever reads the line sees both values under one name.
             pname = pname + bexp.GenerateParamName("P03", 4) + bexp.GenerateValue(0.0, 1, 8) + "   "; // Start Depth
-            pname = pname + bexp.GenerateParamName("P03", 4) + bexp.GenerateValue(32.0, 1, 8) + "   "; // StartToolInd - использовать инструмент 32±2
+            pname = pname + bexp.GenerateParamName("P04", 4) + bexp.GenerateValue(32.0, 1, 8) + "   "; // StartToolInd - использовать инструмент 32±2
             pname = pname + bexp.GenerateParamName("P06", 4) + bexp.GenerateValue(lap.Angle, 1, 8) + "   ";
             pname = pname + bexp.GenerateParamName("P07", 4) + bexp.GenerateValue(lap.Inclination, 1, 8) + "   ";
             pname = pname + bexp.GenerateParamName("P08", 4) + bexp.GenerateValue(0.0, 1, 8) + "   "; // Reference

@@ -153,8 +153,7 @@ namespace SELDAREX.NCData.Design2MachineBTL
 
         public string CreateParts(TreeNode node, string projectnr, string onderdeel, bool usePrinterTool)
         {
-            // i is never incremented in this loop, so every part gets SINGLEMEMBERNUMBER 1.
-            // CreatePartsJoined does number its parts 1, 2, 3...
+            // Like CreatePartsJoined, this numbers its parts 1, 2, 3...
             int i = 1;
 
             // node.Tag must hold a List<TimberRow>. Any other tag makes the cast throw.
@@ -190,6 +189,7 @@ namespace SELDAREX.NCData.Design2MachineBTL
                 GetOperations(tim, timber.TimlDx + " " + Math.Round (timber.Length, 0).ToString(), usePrinterTool);
                 timber.Status = "OK";
                 timber.FileName = projectnr + "_" + onderdeel + ".btl";
+                i++;
             }
             return projectnr + "_" + onderdeel + ".btl";
         }
@@ -330,9 +330,9 @@ namespace SELDAREX.NCData.Design2MachineBTL
                 part.SetAttributeValue("Unit", this.GroupName);
 
                 // This runs GetOperations, which appends BTL lines to content as a side effect of
-                // building the XML. The Part elements are never added to parts, so the Parts
-                // element written is empty.
+                // building the XML.
                 GetOperations(tim, Math.Round(timber.Length,0).ToString() + plank, usePrinterTool);
+                parts.Add(part);
                 timber.Status = "OK";
                 timber.FileName = xmlname;
             }
@@ -352,13 +352,14 @@ namespace SELDAREX.NCData.Design2MachineBTL
             oSettings.NewLineHandling = NewLineHandling.Replace;
             oSettings.NewLineOnAttributes = true;
             oSettings.ConformanceLevel = ConformanceLevel.Document;
-            // Only the XmlRoot element with its namespace attributes is written to the file. The
-            // Job document built above is loaded into xml but not written out.
+            // The XmlRoot element with its namespace attributes is written by hand, and the Job
+            // document built above is saved inside it.
             using (XmlWriter oFile1 = XmlWriter.Create(datadir +xmlname, oSettings))
             {
                 oFile1.WriteStartElement("XmlRoot");
                 oFile1.WriteAttributeString("xmlns", "xsi", null, "http://www.w3.org/2001/XMLSchema-instance");
                 oFile1.WriteAttributeString("schemaLocation", null, "urn:nsSBAK SBAK.xsd");
+                xml.Save(oFile1);
                 oFile1.Flush();
                 oFile1.Close();
             }
@@ -561,9 +562,9 @@ namespace SELDAREX.NCData.Design2MachineBTL
             {
                 if (nco.Angle == 0)
                 {
-                    // Measured from the opposite face, so the offset is taken from the section
-                    // height H.
-                    StartY = tim.H - nco.CrossMeasY;
+                    // Plane 2 is plane 4 turned over, so the offset is the depth projected
+                    // through the bevel, as for side 2.
+                    StartY = nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad (90 - nco.Bevel));
                     Inclination = nco.Bevel;
                     ReferencePlaneID = 2;
                 }
