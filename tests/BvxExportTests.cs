@@ -200,6 +200,10 @@ namespace NCData.Tests
                 new { Set = (Action<BomDataSet.TimberRow>)(r => { End(r, "TL", "3", 60, 45, 20); End(r, "SL", "2", 80); }),
                       C20 = new[] { "0 0 90 0 0", "100 90 95 0 2400", "0 60 0 20 2400", "0 45 0 20 2400" },
                       C21 = new[] { "0 90 90 0 0", "170 90 95 0 2400", "270 60 0 20 2400", "270 45 0 20 2400" } },
+                // Side -8 at both ends (Alfa 60, A 20, B 10) cuts at B - A - B = 95 - 20 - 10, where 8 cuts at A + B.
+                new { Set = (Action<BomDataSet.TimberRow>)(r => { End(r, "SR", "-8", 60, a: 20); End(r, "SL", "-8", 60, a: 20); r["SR_B"] = r["SL_B"] = 10.0; }),
+                      C20 = new[] { "0 0 90 0 0", "120 90 65 0 0", "0 0 90 0 2400", "120 90 65 0 2400" },
+                      C21 = new[] { "0 90 90 0 0", "30 90 65 0 0", "180 90 90 0 2400", "150 90 65 0 2400" } },
                 // Any end code 0 squares all four ends.
                 new { Set = (Action<BomDataSet.TimberRow>)(r => { End(r, "TL", "3", 60, 45, 20); End(r, "SR", "0"); }),
                       C20 = new[] { "0 0 90 0 0", "0 0 90 0 2400" },
@@ -213,16 +217,27 @@ namespace NCData.Tests
                 Assert.Equal(c.C21, cuts21(Ops21(r)));
             }
 
-            // A notch longer than 10000 at the left end (side ±5, A 20, C 10400 on a 12000 timber)
-            // is sawn as a dado from 12000 - 10400 - 10000 to 12000 - 10400, at the depth of its code.
-            foreach (string code in new[] { "-5", "5" })
+            // A notch longer than 10000 (A 20, length 10400 on a 12000 timber) is sawn as a dado on
+            // reference side 1, at the depth of its code: at the right end from -H to 10400, at the
+            // left end from 12000 - 10400 - 10000 to 12000 - 10400. Side ±5 takes the length from C,
+            // side ±8 from D.
+            var notches = new[]
+            {
+                new { Set = (Action<BomDataSet.TimberRow>)(r => End(r, "SL", "-5", a: 20, c: 10400)), Dado = new[] { "1 -8400 1600 75 75" } },
+                new { Set = (Action<BomDataSet.TimberRow>)(r => End(r, "SL", "5", a: 20, c: 10400)), Dado = new[] { "1 -8400 1600 20 20" } },
+                new { Set = (Action<BomDataSet.TimberRow>)(r => { End(r, "SR", "-8", a: 20); End(r, "SL", "8", a: 20); r["SR_D"] = r["SL_D"] = 10400.0; }),
+                      Dado = new[] { "1 -45 10400 75 75", "1 -8400 1600 20 20" } },
+                new { Set = (Action<BomDataSet.TimberRow>)(r => { End(r, "SR", "8", a: 20); End(r, "SL", "-8", a: 20); r["SR_D"] = r["SL_D"] = 10400.0; }),
+                      Dado = new[] { "1 -45 10400 20 20", "1 -8400 1600 75 75" } },
+            };
+            string[] dadoValues = { "ReferenceSide", "StartLengthMeas", "EndLengthMeas", "StartCrossMeas", "EndCrossMeas" };
+            foreach (var n in notches)
             {
                 BomDataSet.TimberRow r = Row("1A01");
                 r.Length = 12000;
-                End(r, "SL", code, a: 20, c: 10400);
-                string[] dado = { code == "-5" ? "-8400 1600 75 75" : "-8400 1600 20 20" };
-                Assert.Equal(dado, Values(Ops20(r).Elements("SawDado"), "StartLengthMeas", "EndLengthMeas", "StartCrossMeas", "EndCrossMeas"));
-                Assert.Equal(dado, Values(Ops21(r).Elements("SawDado"), "StartLengthMeas", "EndLengthMeas", "StartCrossMeas", "EndCrossMeas"));
+                n.Set(r);
+                Assert.Equal(n.Dado, Values(Ops20(r).Elements("SawDado"), dadoValues));
+                Assert.Equal(n.Dado, Values(Ops21(r).Elements("SawDado"), dadoValues));
             }
         }
     }

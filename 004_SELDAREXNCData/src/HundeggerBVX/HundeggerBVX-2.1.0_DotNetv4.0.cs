@@ -173,13 +173,13 @@ namespace SELDAREX.NCData.HundeggerBVX
         }
 
         /// <summary>
-        /// The refside argument is ignored, because ReferenceSide is always written as 3.
+        /// ReferenceSide is written as the refside passed in.
         /// </summary>
         public static XElement SawDado(int refside,double length_start, double length_end, double cross_start, double cross_end, double depth, double bevel, DadoSawMeas measurement, DadoSawBladeOrient saw_blade_orient, DadoSawOffcut offcut = DadoSawOffcut.DSONo)
         {
             var result = new XElement("SawDado");
             result.SetAttributeValue("Version", "2.1.0");
-            result.SetAttributeValue("ReferenceSide", 3);
+            result.SetAttributeValue("ReferenceSide", refside);
             result.SetAttributeValue("StartLengthMeas", length_start);
             result.SetAttributeValue("EndLengthMeas", length_end);
             result.SetAttributeValue("StartCrossMeas", cross_start);

@@ -194,14 +194,13 @@ namespace SELDAREX.NCData.HundeggerBVX
         }
 
         /// <summary>
-        /// The reference side argument is ignored and 3 is always written; the refside value passed
-        /// in has no effect on the element.
+        /// The reference side is written as the refside passed in.
         /// </summary>
         public static XElement SawDado(int refside, double length_start, double length_end, double cross_start, double cross_end, double depth, double bevel, DadoSawMeas measurement, DadoSawBladeOrient saw_blade_orient, DadoSawOffcut offcut = DadoSawOffcut.DSONo)
         {
             XElement RV = new XElement("SawDado");
 
-            RV.SetAttributeValue("ReferenceSide", 3);
+            RV.SetAttributeValue("ReferenceSide", refside);
             RV.SetAttributeValue("StartLengthMeas", length_start);
             RV.SetAttributeValue("EndLengthMeas", length_end);
             RV.SetAttributeValue("StartCrossMeas", cross_start);

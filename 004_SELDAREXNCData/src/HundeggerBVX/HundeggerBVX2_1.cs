@@ -184,7 +184,7 @@ namespace SELDAREX.NCData.HundeggerBVX {
 		}
 
 		/// <summary>
-		/// ReferenceSide is always written as 3, whatever refside is passed in.
+		/// ReferenceSide is written as the refside passed in.
 		/// </summary>
 		static public XElement SawDado(int refside, double length_start, double length_end,
 				double cross_start, double cross_end , double depth, double bevel, DadoSawMeas measurement,
@@ -193,7 +193,7 @@ namespace SELDAREX.NCData.HundeggerBVX {
 			XElement elem = new XElement("SawDado");
 
 			elem.SetAttributeValue("Version", "2.1.0");								// Possible values [2.1.0]
-			elem.SetAttributeValue("ReferenceSide", 3);								// Possible values [1, 2, 3, 4]
+			elem.SetAttributeValue("ReferenceSide", refside);						// Possible values [1, 2, 3, 4]
 			elem.SetAttributeValue("StartLengthMeas", length_start);				// Possible values [any value between 0.0 and 30000.0]
 			elem.SetAttributeValue("EndLengthMeas", length_end);					// Possible values [any value between 0.0 and 30000.0]
 			elem.SetAttributeValue("StartCrossMeas", cross_start);					// Possible values [any value between 0.0 and 16000.0]

@@ -101,7 +101,7 @@ namespace SELDAREX.NCData.HundeggerBVX{
 		{
 			XElement x = new XElement("SawDado");
 			x.SetAttributeValue("Version", "2.1.0");
-			x.SetAttributeValue("ReferenceSide", 3);
+			x.SetAttributeValue("ReferenceSide", refside);
 			x.SetAttributeValue("StartLengthMeas", length_start);
 			x.SetAttributeValue("EndLengthMeas", length_end);
 			x.SetAttributeValue("StartCrossMeas", cross_start);
@@ -213,7 +213,7 @@ namespace SELDAREX.NCData.HundeggerBVX{
 				step.SetAttributeValue("RotationY", nco.Bevel);
 				if(nco.Orientation == 1)
 				{
-					step.SetAttributeValue("X", nco.Length);
+					step.SetAttributeValue("X", nco.LengthX + 0.5 * nco.Length);
 					step.SetAttributeValue("RotationZ", 270 - nco.Angle);
 				}
 				else

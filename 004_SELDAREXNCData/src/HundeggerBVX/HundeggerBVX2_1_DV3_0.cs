@@ -159,7 +159,7 @@ namespace SELDAREX.NCData.HundeggerBVX
         {
             XElement exml = new XElement("SawDado");
             exml.SetAttributeValue("Version", "2.1.0");
-            exml.SetAttributeValue("ReferenceSide", 3);
+            exml.SetAttributeValue("ReferenceSide", refside);
             exml.SetAttributeValue("StartLengthMeas", length_start);
             exml.SetAttributeValue("EndLengthMeas", length_end);
             exml.SetAttributeValue("StartCrossMeas", cross_start);

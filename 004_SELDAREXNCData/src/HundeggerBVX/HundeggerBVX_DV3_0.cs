@@ -145,9 +145,7 @@ namespace SELDAREX.NCData.HundeggerBVX
         {
             XElement operation = new XElement("SawDado");
 
-            // The refside argument is accepted but never written; SawDado always uses reference
-            // side 3.
-            operation.SetAttributeValue("ReferenceSide", 3);
+            operation.SetAttributeValue("ReferenceSide", refside);
             operation.SetAttributeValue("StartLengthMeas", length_start);
             operation.SetAttributeValue("EndLengthMeas", length_end);
             operation.SetAttributeValue("StartCrossMeas", cross_start);

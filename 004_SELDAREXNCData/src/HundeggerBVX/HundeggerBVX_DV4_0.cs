@@ -119,7 +119,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                         DadoSawBladeOrient saw_blade_orient, DadoSawOffcut offcut = DadoSawOffcut.DSONo)
         {
             XElement exml = new XElement("SawDado");
-            exml.SetAttributeValue("ReferenceSide", 3);
+            exml.SetAttributeValue("ReferenceSide", refside);
             exml.SetAttributeValue("StartLengthMeas", length_start);
             exml.SetAttributeValue("EndLengthMeas", length_end);
             exml.SetAttributeValue("StartCrossMeas", cross_start);

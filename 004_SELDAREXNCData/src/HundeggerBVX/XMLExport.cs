@@ -607,7 +607,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                         operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, tim.SideRightEnd.A + tim.SideRightEnd.B, 0, 0));
                         break;
                     case -8:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.B - tim.SideRightEnd.A + tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
                         break;
                     case -9:
                         operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 0, ld, 0, 0, 0));
@@ -703,22 +703,22 @@ namespace SELDAREX.NCData.HundeggerBVX
                         else
                         {
                             // The dado's z is clamped so it is never greater than -tim.H. Example:
-                            // C = 10500, H = 100 gives 500, which is clamped to -100.
-                            z = tim.SideRightEnd.C - maxCutAngle;
+                            // CutSide = 10500, H = 100 gives 500, which is clamped to -100.
+                            z = CutSide - maxCutAngle;
                             if (z > -tim.H)
                                 z = -tim.H;
-                            operations.Add(HundeggerBVX.SawDado(1, z, tim.SideRightEnd.C, tim.B - tim.SideRightEnd.A, tim.B - tim.SideRightEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBORight, HundeggerBVX.DadoSawOffcut.DSONo));
+                            operations.Add(HundeggerBVX.SawDado(1, z, CutSide, tim.B - tim.SideRightEnd.A, tim.B - tim.SideRightEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBORight, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             // Long notches are cleared in steps of at most sawMaxDepth. Each step
-                            // adds a lap of cutDepth just short of the step end. Example: C = 900
+                            // adds a lap of cutDepth just short of the step end. Example: CutSide = 900
                             // gives step ends 400, 800, 900 and laps at 360, 760, 860, each 40
-                            // wide. The clamp to C ends the loop, and C <= 0 gives no laps.
+                            // wide. The clamp to CutSide ends the loop, and CutSide <= 0 gives no laps.
                             leftTotal = 0;
-                            while (leftTotal < tim.SideRightEnd.C)
+                            while (leftTotal < CutSide)
                             {
                                 leftTotal = leftTotal + sawMaxDepth;
-                                if (leftTotal > tim.SideRightEnd.C)
-                                    leftTotal = tim.SideRightEnd.C;
+                                if (leftTotal > CutSide)
+                                    leftTotal = CutSide;
 
                                 operations.Add(HundeggerBVX.Lap(2, leftTotal - cutDepth, 0, tim.B - tim.SideRightEnd.A, cutDepth, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
                             }
@@ -750,17 +750,17 @@ namespace SELDAREX.NCData.HundeggerBVX
 
                         else
                         {
-                            z = tim.SideRightEnd.C - maxCutAngle;
+                            z = CutSide - maxCutAngle;
                             if (z > -tim.H)
                                 z = -tim.H;
-                            operations.Add(HundeggerBVX.SawDado(1, z, tim.SideRightEnd.C, tim.SideRightEnd.A, tim.SideRightEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
+                            operations.Add(HundeggerBVX.SawDado(1, z, CutSide, tim.SideRightEnd.A, tim.SideRightEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             leftTotal = 0;
-                            while (leftTotal < tim.SideRightEnd.C)
+                            while (leftTotal < CutSide)
                             {
                                 leftTotal = leftTotal + sawMaxDepth;
-                                if (leftTotal > tim.SideRightEnd.C)
-                                    leftTotal = tim.SideRightEnd.C;
+                                if (leftTotal > CutSide)
+                                    leftTotal = CutSide;
 
                                 operations.Add(HundeggerBVX.Lap(4, leftTotal - cutDepth, 0, tim.B - tim.SideRightEnd.A, cutDepth, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
                             }
@@ -935,7 +935,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                         operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, tim.SideLeftEnd.A + tim.SideLeftEnd.B, 0, tim.Length));
                         break;
                     case -8:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.B - tim.SideLeftEnd.A + tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
                         break;
                     case -9:
                         operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, ld, 0, 0, tim.Length));
@@ -1023,20 +1023,20 @@ namespace SELDAREX.NCData.HundeggerBVX
 
                         else
                         {
-                            z = tim.Length - tim.SideLeftEnd.C - maxCutAngle;
+                            z = tim.Length - CutSide - maxCutAngle;
                             if (z > -tim.H)
-                                z = tim.Length - tim.SideLeftEnd.C + maxCutAngle;
-                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - tim.SideLeftEnd.C, tim.B - tim.SideLeftEnd.A, tim.B - tim.SideLeftEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
+                                z = tim.Length - CutSide + maxCutAngle;
+                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - CutSide, tim.B - tim.SideLeftEnd.A, tim.B - tim.SideLeftEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             // This mirrors the right-end stepping, working inward from tim.Length.
-                            // Example: Length = 5000, C = 900 gives step ends 4600, 4200, 4100 and
-                            // laps at 4640, 4240, 4140. The clamp to Length - C ends the loop.
+                            // Example: Length = 5000, CutSide = 900 gives step ends 4600, 4200, 4100 and
+                            // laps at 4640, 4240, 4140. The clamp to Length - CutSide ends the loop.
                             rightTotal = tim.Length;
-                            while (rightTotal > tim.Length - tim.SideLeftEnd.C)
+                            while (rightTotal > tim.Length - CutSide)
                             {
                                 rightTotal = rightTotal - sawMaxDepth;
-                                if (rightTotal < tim.Length - tim.SideLeftEnd.C)
-                                    rightTotal = tim.Length - tim.SideLeftEnd.C;
+                                if (rightTotal < tim.Length - CutSide)
+                                    rightTotal = tim.Length - CutSide;
 
                                 operations.Add(HundeggerBVX.Lap(2, rightTotal + cutDepth, 0, tim.B - tim.SideLeftEnd.A, cutDepth, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
                             }
@@ -1069,17 +1069,17 @@ namespace SELDAREX.NCData.HundeggerBVX
 
                         else
                         {
-                            z = tim.Length - tim.SideLeftEnd.C - maxCutAngle;
+                            z = tim.Length - CutSide - maxCutAngle;
                             if (z > -tim.H)
-                                z = tim.Length - tim.SideLeftEnd.C + maxCutAngle;
-                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - tim.SideLeftEnd.C, tim.SideLeftEnd.A, tim.SideLeftEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
+                                z = tim.Length - CutSide + maxCutAngle;
+                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - CutSide, tim.SideLeftEnd.A, tim.SideLeftEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             rightTotal = tim.Length;
-                            while (rightTotal > tim.Length - tim.SideLeftEnd.C)
+                            while (rightTotal > tim.Length - CutSide)
                             {
                                 rightTotal = rightTotal - sawMaxDepth;
-                                if (rightTotal < tim.Length - tim.SideLeftEnd.C)
-                                    rightTotal = tim.Length - tim.SideLeftEnd.C;
+                                if (rightTotal < tim.Length - CutSide)
+                                    rightTotal = tim.Length - CutSide;
 
                                 operations.Add(HundeggerBVX.Lap(4, rightTotal + cutDepth, 0, tim.B - tim.SideLeftEnd.A, cutDepth, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
                             }

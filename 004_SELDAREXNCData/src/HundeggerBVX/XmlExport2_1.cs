@@ -718,7 +718,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                         break;
 
                     case -8: //90EndEven
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, s, tim.B - tim.SideRightEnd.A + tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, s, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
 
                         break;
 
@@ -826,22 +826,22 @@ namespace SELDAREX.NCData.HundeggerBVX
                         }
                         else
                         {
-                            // With C above 10000 this difference is positive, so the check below
+                            // With Pos above 10000 this difference is positive, so the check below
                             // always replaces it with -H.
-                            dado = tim.SideRightEnd.C - dt_nocut;
+                            dado = Pos - dt_nocut;
                             if (dado > -tim.H)
                             { dado = -tim.H; }
-                            operations.Add(HundeggerBVX2_1.SawDado(1, dado, tim.SideRightEnd.C, tim.B - tim.SideRightEnd.A, tim.B - tim.SideRightEnd.A, lap_brdth, 0, HundeggerBVX2_1.DadoSawMeas.DSMOutside, HundeggerBVX2_1.DadoSawBladeOrient.DSBORight, HundeggerBVX2_1.DadoSawOffcut.DSONo));
+                            operations.Add(HundeggerBVX2_1.SawDado(1, dado, Pos, tim.B - tim.SideRightEnd.A, tim.B - tim.SideRightEnd.A, lap_brdth, 0, HundeggerBVX2_1.DadoSawMeas.DSMOutside, HundeggerBVX2_1.DadoSawBladeOrient.DSBORight, HundeggerBVX2_1.DadoSawOffcut.DSONo));
 
                             loper = 0;
-                            // Splits the length C into 400 steps, with the last step clamped to C.
-                            // For example, C=10900 gives laps ending at 400, 800, ..., 10800 and
+                            // Splits the length Pos into 400 steps, with the last step clamped to Pos.
+                            // For example, Pos=10900 gives laps ending at 400, 800, ..., 10800 and
                             // 10900: 28 laps, each starting 40 before its end.
-                            while (loper < tim.SideRightEnd.C)
+                            while (loper < Pos)
                             {
                                 loper = loper + maxlap_piece;
-                                if (loper > tim.SideRightEnd.C)
-                                    loper = tim.SideRightEnd.C;
+                                if (loper > Pos)
+                                    loper = Pos;
                                 operations.Add(HundeggerBVX2_1.Lap(2, loper - laplengte, 0, tim.B - tim.SideRightEnd.A, laplengte, HundeggerBVX2_1.TimbSide.tsRight, 90, 0, 0));
                             }
 
@@ -875,17 +875,17 @@ namespace SELDAREX.NCData.HundeggerBVX
                         }
                         else
                         {
-                            dado = tim.SideRightEnd.C - dt_nocut;
+                            dado = Pos - dt_nocut;
                             if (dado > -tim.H)
                             { dado = -tim.H; }
-                            operations.Add(HundeggerBVX2_1.SawDado(1, dado, tim.SideRightEnd.C, tim.SideRightEnd.A, tim.SideRightEnd.A, lap_brdth, 0, HundeggerBVX2_1.DadoSawMeas.DSMOutside, HundeggerBVX2_1.DadoSawBladeOrient.DSBOLeft, HundeggerBVX2_1.DadoSawOffcut.DSONo));
+                            operations.Add(HundeggerBVX2_1.SawDado(1, dado, Pos, tim.SideRightEnd.A, tim.SideRightEnd.A, lap_brdth, 0, HundeggerBVX2_1.DadoSawMeas.DSMOutside, HundeggerBVX2_1.DadoSawBladeOrient.DSBOLeft, HundeggerBVX2_1.DadoSawOffcut.DSONo));
 
                             loper = 0;
-                            while (loper < tim.SideRightEnd.C)
+                            while (loper < Pos)
                             {
                                 loper = loper + maxlap_piece;
-                                if (loper > tim.SideRightEnd.C)
-                                    loper = tim.SideRightEnd.C;
+                                if (loper > Pos)
+                                    loper = Pos;
                                 operations.Add(HundeggerBVX2_1.Lap(4, loper - laplengte, 0, tim.B - tim.SideRightEnd.A, laplengte, HundeggerBVX2_1.TimbSide.tsRight, 90, 0, 0));
                             }
                         
@@ -1089,7 +1089,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                         break;
 
                     case -8: //90EndOdd  OK
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, s, tim.B - tim.SideLeftEnd.A + tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, s, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
                         break;
 
                     case -9: //90TopEndRelativeBotQuat
@@ -1194,20 +1194,20 @@ namespace SELDAREX.NCData.HundeggerBVX
                         }
                         else
                         {
-                            // When the difference is above -H, it is set to Length - C + 10000
+                            // When the difference is above -H, it is set to Length - Pos + 10000
                             // instead.
-                            dado = tim.Length - tim.SideLeftEnd.C - dt_nocut;
+                            dado = tim.Length - Pos - dt_nocut;
                             if (dado > -tim.H)
-                            { dado = tim.Length - tim.SideLeftEnd.C + dt_nocut; }
-                            operations.Add(HundeggerBVX2_1.SawDado(1, dado, tim.Length - tim.SideLeftEnd.C, tim.B - tim.SideLeftEnd.A, tim.B - tim.SideLeftEnd.A, lap_brdth, 0, HundeggerBVX2_1.DadoSawMeas.DSMOutside, HundeggerBVX2_1.DadoSawBladeOrient.DSBOLeft, HundeggerBVX2_1.DadoSawOffcut.DSONo));
+                            { dado = tim.Length - Pos + dt_nocut; }
+                            operations.Add(HundeggerBVX2_1.SawDado(1, dado, tim.Length - Pos, tim.B - tim.SideLeftEnd.A, tim.B - tim.SideLeftEnd.A, lap_brdth, 0, HundeggerBVX2_1.DadoSawMeas.DSMOutside, HundeggerBVX2_1.DadoSawBladeOrient.DSBOLeft, HundeggerBVX2_1.DadoSawOffcut.DSONo));
                             loper = tim.Length;
                             // Each lap is placed 40 beyond its step point, towards the far end.
-                            // The last step is clamped to Length - C.
-                            while (loper > tim.Length-tim.SideLeftEnd.C)
+                            // The last step is clamped to Length - Pos.
+                            while (loper > tim.Length-Pos)
                             {
                                 loper = loper - maxlap_piece;
-                                if (loper < tim.Length - tim.SideLeftEnd.C)
-                                    loper = tim.Length - tim.SideLeftEnd.C;
+                                if (loper < tim.Length - Pos)
+                                    loper = tim.Length - Pos;
                                 operations.Add(HundeggerBVX2_1.Lap(2, loper + laplengte, 0, tim.B - tim.SideLeftEnd.A, laplengte, HundeggerBVX2_1.TimbSide.tsLeft, 90, 0, 0));
                             }
                         }
@@ -1245,17 +1245,17 @@ namespace SELDAREX.NCData.HundeggerBVX
                         }
                         else
                         {
-                            dado = tim.Length - tim.SideLeftEnd.C - dt_nocut;
+                            dado = tim.Length - Pos - dt_nocut;
                             if (dado > -tim.H)
-                            { dado = tim.Length - tim.SideLeftEnd.C + dt_nocut; }
-                            operations.Add(HundeggerBVX2_1.SawDado(1, dado, tim.Length - tim.SideLeftEnd.C, tim.SideLeftEnd.A, tim.SideLeftEnd.A, lap_brdth, 0, HundeggerBVX2_1.DadoSawMeas.DSMOutside, HundeggerBVX2_1.DadoSawBladeOrient.DSBOLeft, HundeggerBVX2_1.DadoSawOffcut.DSONo));
+                            { dado = tim.Length - Pos + dt_nocut; }
+                            operations.Add(HundeggerBVX2_1.SawDado(1, dado, tim.Length - Pos, tim.SideLeftEnd.A, tim.SideLeftEnd.A, lap_brdth, 0, HundeggerBVX2_1.DadoSawMeas.DSMOutside, HundeggerBVX2_1.DadoSawBladeOrient.DSBOLeft, HundeggerBVX2_1.DadoSawOffcut.DSONo));
                         
                             loper = tim.Length;
-                            while (loper > tim.Length - tim.SideLeftEnd.C)
+                            while (loper > tim.Length - Pos)
                             {
                                 loper = loper - maxlap_piece;
-                                if (loper < tim.Length - tim.SideLeftEnd.C)
-                                    loper = tim.Length - tim.SideLeftEnd.C;
+                                if (loper < tim.Length - Pos)
+                                    loper = tim.Length - Pos;
                                 operations.Add(HundeggerBVX2_1.Lap(4, loper + laplengte, 0, tim.B - tim.SideLeftEnd.A, laplengte, HundeggerBVX2_1.TimbSide.tsLeft, 90, 0, 0));
                             }
                         }
