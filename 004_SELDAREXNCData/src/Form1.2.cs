@@ -150,9 +150,10 @@ namespace SELDAREX.NCData {
 
             //get the module
             var moves = from p in this.bom.GetData().Project.AsEnumerable() select p;
-            TreeNode rootNode = new TreeNode("Project");
+            TreeNode rootNode = new TreeNode("Project") { Tag = new List<BomDataSet.TimberRow>() };
             // This root shows the project name, not the number, and is never checked here. It is
-            // checked inside the size loop only when there is at least one size group.
+            // checked inside the size loop only when there is at least one size group. With no
+            // project rows, the "Project" node is the root.
             foreach (DataRow row in moves) {
                 //reference
                 rootNode = new TreeNode(row.Field<string>("ProjectName"));
@@ -160,6 +161,7 @@ namespace SELDAREX.NCData {
                 rootNode.Tag = new List<BomDataSet.TimberRow>();
                 this.tvPlates.Nodes.Add(rootNode);
             }
+            if (this.tvPlates.Nodes.Count == 0) this.tvPlates.Nodes.Add(rootNode);
             //find the Add the pieces
             foreach (BomDataSet.GroupsRow grow in this.bom.GetData().Groups.AsEnumerable().Select(g => g)) {
                 this.txtOnder.Text = grow.GroupName;
