@@ -14,7 +14,7 @@ namespace FENDATIX.WOOD.qBOM.BomDrawing
     /// This overload takes labels that are already formatted and is the only one that fills E. With
     /// the numeric overload, E stays null and types 8 and -8 would draw a null string for it.
     /// </summary>
-    public SideEnd(string type, string alpha, string beta, string a, string b, string c, string d, string e, double inclin,string ti)
+    public SideEnd(string type, string alpha, string beta, string a, string b, string c, string d, string e, double inclin,string topType)
     {
       Type = type;
       Alpha = alpha;
@@ -29,14 +29,14 @@ namespace FENDATIX.WOOD.qBOM.BomDrawing
       // The inclination is rounded to a whole degree through decimal and given a degree sign. For
       // example, 12.6 becomes "13°". A NaN or infinite inclin makes the decimal cast throw.
       N = Math.Round((decimal)inclin,0).ToString() + "°";
-      TopType=ti;
+      TopType=topType;
     }
 
     /// <summary>
     /// This overload formats raw numbers and leaves E unset, so it suits only end types whose
     /// labels never use E.
     /// </summary>
-    public SideEnd(string type, double alpha, double beta, double a, double b, double c, double d, double inclin, string ti)
+    public SideEnd(string type, double alpha, double beta, double a, double b, double c, double d, double inclin, string topType)
     {
       Type = type;
       // 57.29577951308232 is 180/π, so alpha is taken in radians and printed in degrees. For
@@ -50,7 +50,7 @@ namespace FENDATIX.WOOD.qBOM.BomDrawing
       // Unlike alpha and beta, inclin is not converted here, so it must already be in degrees.
       // Passing radians would print a value 57 times too small.
       N = string.Format(BomTimberDrawing.ANGLEFORMAT, inclin);
-      TopType = ti;
+      TopType = topType;
     }
 
     public string Type { get; set; }

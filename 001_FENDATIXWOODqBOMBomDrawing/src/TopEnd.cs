@@ -34,7 +34,7 @@ namespace FENDATIX.WOOD.qBOM.BomDrawing
     /// constructor never assigns E, so E stays null for parts built this way; layouts 8 and -8 draw
     /// E.
     /// </summary>
-    public TopEnd(string type, double alpha, double beta, double a, double b, double c, double d, string si)
+    public TopEnd(string type, double alpha, double beta, double a, double b, double c, double d, string sideType)
     {
       Type = type;
       // Radians become degrees by multiplying by 180/π (57.2957…); for example, 0.5236 rad gives
@@ -47,7 +47,7 @@ namespace FENDATIX.WOOD.qBOM.BomDrawing
       D = string.Format(BomTimberDrawing.LENGHTFORMAT, d);
       // SideType is set only by this constructor. The text-only constructor leaves it null, which
       // sends Type "2" and "-2" to their plain layouts.
-      SideType = si;
+      SideType = sideType;
     }
 
     public string Type { get; set; }
