@@ -309,19 +309,18 @@ namespace SELDAREX.NCData.HundeggerBVX
         }
 
         /// <summary>
-        /// The local is named bvx_lap but holds a hip/ridge cut; Angle2 comes from the stored top
-        /// angle and HipHeight from CrossMeasZ.
+        /// Angle2 comes from the stored top angle and HipHeight from CrossMeasZ.
         /// </summary>
         public static XElement HipRidgeCut(NCDataImp.DBDataVersion ver, Timber tim, TimberNCOperation nco)
         {
             XElement RV = new XElement("HipRidgeCut");
 
-            BVX_HipRidgeCut bvx_lap = new BVX_HipRidgeCut(ver, tim, nco);
-            RV.SetAttributeValue("ReferenceSide", bvx_lap.ReferenceSide);
-            RV.SetAttributeValue("Angle1", bvx_lap.Angle1);
-            RV.SetAttributeValue("Angle2", bvx_lap.Angle2);
-            RV.SetAttributeValue("HipHeight", bvx_lap.HipHeight);
-            RV.SetAttributeValue("CrossMeas", bvx_lap.CrossMeas);
+            BVX_HipRidgeCut bvx_hipridge = new BVX_HipRidgeCut(ver, tim, nco);
+            RV.SetAttributeValue("ReferenceSide", bvx_hipridge.ReferenceSide);
+            RV.SetAttributeValue("Angle1", bvx_hipridge.Angle1);
+            RV.SetAttributeValue("Angle2", bvx_hipridge.Angle2);
+            RV.SetAttributeValue("HipHeight", bvx_hipridge.HipHeight);
+            RV.SetAttributeValue("CrossMeas", bvx_hipridge.CrossMeas);
             return RV;
         }
     }
