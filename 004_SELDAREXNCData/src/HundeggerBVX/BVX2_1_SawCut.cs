@@ -45,25 +45,25 @@ namespace SELDAREX.NCData.HundeggerBVX
             RotationX = 0.0;
             // Bevel is measured from the opposite face, so 90 stays 90 and 60 becomes 120.
             RotationY = 180.0 - nco.Bevel;
-            double tmp = 0.0;
+            double xShift = 0.0;
             if (nco.Orientation == 1)
             {   // 2.1 left orientation is 'Right' for the bvx file all this has been shifted to 180 degrees
                 RotationZ = nco.Angle - 90;
                 // Shifts X by Z/tan(top angle) plus Y/tan(angle); an angle or top angle of 0
                 // divides by a zero tangent and gives infinity.
-                tmp = -1 * nco.CrossMeasZ / Math.Tan(Math.PI * nco.TopAngle / 180.0);
-                tmp = tmp - (nco.CrossMeasY / Math.Tan(Math.PI * nco.Angle / 180.0));
+                xShift = -1 * nco.CrossMeasZ / Math.Tan(Math.PI * nco.TopAngle / 180.0);
+                xShift = xShift - (nco.CrossMeasY / Math.Tan(Math.PI * nco.Angle / 180.0));
             }
             else
             {   // 2.1 right orientation is 'Left' for the bvx file same here all is shifted to 180 degrees
                 // The right side mirrors the left: angle 60 gives RotationZ 210 here against -30
                 // on the left, and the X shift has the opposite sign.
                 RotationZ = 270 - nco.Angle;
-                tmp = nco.CrossMeasZ / Math.Tan(Math.PI * nco.TopAngle / 180.0);
-                tmp = tmp + (nco.CrossMeasY / Math.Tan(Math.PI * nco.Angle / 180.0));
+                xShift = nco.CrossMeasZ / Math.Tan(Math.PI * nco.TopAngle / 180.0);
+                xShift = xShift + (nco.CrossMeasY / Math.Tan(Math.PI * nco.Angle / 180.0));
             }
             // Example: Z 100, top angle 45, Y 0 on the right gives X = LengthX + 100.
-            X = nco.LengthX + tmp;
+            X = nco.LengthX + xShift;
         }
     }
 }

@@ -42,7 +42,7 @@ namespace SELDAREX.NCData.HundeggerBVX
         {
             // Extra length added only for open laps whose rotation points toward the offcut; stays
             // 0 otherwise.
-            double ol = 0;
+            double extraLength = 0;
             // This defines a 4.0 BVX Lap
             ReferenceSide = nco.ReferenceSide;
             LengthMeas = nco.LengthX;
@@ -61,7 +61,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                 {  // This means it has an offcut and should be adjusted
                     // Extension is |(Z + L·sin b)·sin b|; for example Z 40, L 100, b -30 gives
                     // |(40 - 50)·-0.5| = 5.
-                    ol = Math.Abs((nco.CrossMeasZ + nco.Length * Math.Sin(AngleTools.DegToRad(b))) * Math.Sin(AngleTools.DegToRad(b)));
+                    extraLength = Math.Abs((nco.CrossMeasZ + nco.Length * Math.Sin(AngleTools.DegToRad(b))) * Math.Sin(AngleTools.DegToRad(b)));
                 }
 
 
@@ -94,13 +94,13 @@ namespace SELDAREX.NCData.HundeggerBVX
                 // the left branch.
                 if ((b > 0) && (nco.OpenLap == true))
                 {  // This means it has an offcut and should be adjusted
-                    ol = Math.Abs((CrossMeas2 + nco.Length * Math.Sin(AngleTools.DegToRad(b))) * Math.Sin(AngleTools.DegToRad(b)));
+                    extraLength = Math.Abs((CrossMeas2 + nco.Length * Math.Sin(AngleTools.DegToRad(b))) * Math.Sin(AngleTools.DegToRad(b)));
                 }
 
             }
             // Length is always the stored length plus the offcut extension, which is 0 for closed
             // laps.
-            Length = nco.Length + ol;
+            Length = nco.Length + extraLength;
         }
     }
 }
