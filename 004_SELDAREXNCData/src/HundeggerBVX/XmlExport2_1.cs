@@ -314,8 +314,8 @@ namespace SELDAREX.NCData.HundeggerBVX
         public String CreateXml(TreeNode node, string basedir, string projectnr, string onderdeel, string panelname, bool joined,bool usePrinterTool)
         {
             string profile = node.Text;
-            string hxb = node.Parent.Text;
-            string artnr = node.Parent.Parent.Text;
+            string artnr = node.Parent.Text;
+            string hxb = node.Parent.Parent.Text;
             string pnl = panelname == null ? "" : "_" + panelname;
 
             char dsc = Path.DirectorySeparatorChar;
@@ -325,7 +325,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                 panelname = "_" + panelname;
 
             string directory = basedir;
-            string filename = projectnr + "_" + onderdeel + panelname + "_" + hxb + "_" + artnr + "_" + profile + ".bvx";
+            string filename = projectnr + "_" + onderdeel + panelname + "_" + artnr + "_" + hxb + "_" + profile + ".bvx";
             CreateXMLHeader();
             List<BomDataSet.TimberRow> lBomTim;
             lBomTim = (List<BomDataSet.TimberRow>)node.Tag;
@@ -408,21 +408,21 @@ namespace SELDAREX.NCData.HundeggerBVX
         }
        
         /// <summary>
-        /// Creates basedir\[panel\]HxB_article_profile\ if it does not exist. A null panel name
+        /// Creates basedir\[panel\]article_HxB_profile\ if it does not exist. A null panel name
         /// leaves out that level.
         /// </summary>
         private void CreateDirs(TreeNode node, string basedir, string panelname)
         {
             string profile = node.Text;
-            string hxb = node.Parent.Text;
-            string artnr = node.Parent.Parent.Text;
+            string artnr = node.Parent.Text;
+            string hxb = node.Parent.Parent.Text;
 
             char dsc = Path.DirectorySeparatorChar;
             if (panelname == null)
                 panelname = "";
             else
                 panelname = panelname + dsc;
-            string directory = basedir + dsc + panelname + hxb + "_" + artnr + "_" + profile + dsc;
+            string directory = basedir + dsc + panelname + artnr + "_" + hxb + "_" + profile + dsc;
 
             if (!(Directory.Exists(directory)))
             {
@@ -431,7 +431,7 @@ namespace SELDAREX.NCData.HundeggerBVX
 
         }
         /// <summary>
-        /// Same as above, but the folder order is article_HxB_code.
+        /// Same as above, with the three name parts passed in directly.
         /// </summary>
         private void CreateDirs(string code, string artnr, string hxb, string basedir, string panelname)
         {
