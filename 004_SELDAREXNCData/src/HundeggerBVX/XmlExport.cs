@@ -400,10 +400,10 @@ namespace SELDAREX.NCData.HundeggerBVX
         /// </summary>
         private XElement GetOperations(Timber tim, string imprint, bool usePrinterTool)
         {
-            double maxCutAngle = 10000;
-            double drilldia = 111;
+            double maxLapLength = 10000;
+            double dadoDepth = 111;
             double sawMaxDepth = 400;
-            double cutDepth = 40;
+            double lapPieceLength = 40;
             double ld;
             double leftTotal = 0.0, rightTotal = 0.0, CutSide = 0.0, CutDepth = 0.0, z = 0.0;
 
@@ -695,22 +695,22 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 break;
                         }
 
-                        // With maxCutAngle at 10000, a single lap is written unless the notch is
+                        // With maxLapLength at 10000, a single lap is written unless the notch is
                         // longer than 10000.
-                        if (CutSide <= maxCutAngle)
+                        if (CutSide <= maxLapLength)
                             operations.Add(HundeggerBVX.Lap(2, 0, 0, CutDepth, CutSide, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
 
                         else
                         {
                             // The dado's z is clamped so it is never greater than -tim.H. Example:
                             // CutSide = 10500, H = 100 gives 500, which is clamped to -100.
-                            z = CutSide - maxCutAngle;
+                            z = CutSide - maxLapLength;
                             if (z > -tim.H)
                                 z = -tim.H;
-                            operations.Add(HundeggerBVX.SawDado(1, z, CutSide, tim.B - tim.SideRightEnd.A, tim.B - tim.SideRightEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBORight, HundeggerBVX.DadoSawOffcut.DSONo));
+                            operations.Add(HundeggerBVX.SawDado(1, z, CutSide, tim.B - tim.SideRightEnd.A, tim.B - tim.SideRightEnd.A, dadoDepth, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBORight, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             // Long notches are cleared in steps of at most sawMaxDepth. Each step
-                            // adds a lap of cutDepth just short of the step end. Example: CutSide = 900
+                            // adds a lap of lapPieceLength just short of the step end. Example: CutSide = 900
                             // gives step ends 400, 800, 900 and laps at 360, 760, 860, each 40
                             // wide. The clamp to CutSide ends the loop, and CutSide <= 0 gives no laps.
                             leftTotal = 0;
@@ -720,7 +720,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 if (leftTotal > CutSide)
                                     leftTotal = CutSide;
 
-                                operations.Add(HundeggerBVX.Lap(2, leftTotal - cutDepth, 0, tim.B - tim.SideRightEnd.A, cutDepth, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
+                                operations.Add(HundeggerBVX.Lap(2, leftTotal - lapPieceLength, 0, tim.B - tim.SideRightEnd.A, lapPieceLength, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
                             }
 
                         }
@@ -745,15 +745,15 @@ namespace SELDAREX.NCData.HundeggerBVX
 
                         // Lap face 4 here, against face 2 for the negative codes above. The
                         // positive and negative codes work on opposite sides.
-                        if (CutSide <= maxCutAngle)
+                        if (CutSide <= maxLapLength)
                             operations.Add(HundeggerBVX.Lap(4, 0, 0, CutDepth, CutSide, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
 
                         else
                         {
-                            z = CutSide - maxCutAngle;
+                            z = CutSide - maxLapLength;
                             if (z > -tim.H)
                                 z = -tim.H;
-                            operations.Add(HundeggerBVX.SawDado(1, z, CutSide, tim.SideRightEnd.A, tim.SideRightEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
+                            operations.Add(HundeggerBVX.SawDado(1, z, CutSide, tim.SideRightEnd.A, tim.SideRightEnd.A, dadoDepth, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             leftTotal = 0;
                             while (leftTotal < CutSide)
@@ -762,7 +762,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 if (leftTotal > CutSide)
                                     leftTotal = CutSide;
 
-                                operations.Add(HundeggerBVX.Lap(4, leftTotal - cutDepth, 0, tim.B - tim.SideRightEnd.A, cutDepth, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
+                                operations.Add(HundeggerBVX.Lap(4, leftTotal - lapPieceLength, 0, tim.B - tim.SideRightEnd.A, lapPieceLength, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
                             }
 
                         }
@@ -1018,15 +1018,15 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 (CutSide, CutDepth) = (tim.SideLeftEnd.C, tim.B - tim.SideLeftEnd.A);
                                 break;
                         }
-                        if (CutSide <= maxCutAngle)
+                        if (CutSide <= maxLapLength)
                             operations.Add(HundeggerBVX.Lap(2, tim.Length, 0, CutDepth, CutSide, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
 
                         else
                         {
-                            z = tim.Length - CutSide - maxCutAngle;
+                            z = tim.Length - CutSide - maxLapLength;
                             if (z > -tim.H)
-                                z = tim.Length - CutSide + maxCutAngle;
-                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - CutSide, tim.B - tim.SideLeftEnd.A, tim.B - tim.SideLeftEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
+                                z = tim.Length - CutSide + maxLapLength;
+                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - CutSide, tim.B - tim.SideLeftEnd.A, tim.B - tim.SideLeftEnd.A, dadoDepth, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             // This mirrors the right-end stepping, working inward from tim.Length.
                             // Example: Length = 5000, CutSide = 900 gives step ends 4600, 4200, 4100 and
@@ -1038,7 +1038,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 if (rightTotal < tim.Length - CutSide)
                                     rightTotal = tim.Length - CutSide;
 
-                                operations.Add(HundeggerBVX.Lap(2, rightTotal + cutDepth, 0, tim.B - tim.SideLeftEnd.A, cutDepth, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
+                                operations.Add(HundeggerBVX.Lap(2, rightTotal + lapPieceLength, 0, tim.B - tim.SideLeftEnd.A, lapPieceLength, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
                             }
                         }
                         break;
@@ -1064,15 +1064,15 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 break;
                         }
 
-                        if (CutSide <= maxCutAngle)
+                        if (CutSide <= maxLapLength)
                                 operations.Add(HundeggerBVX.Lap(4, tim.Length, 0, CutDepth, CutSide, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
 
                         else
                         {
-                            z = tim.Length - CutSide - maxCutAngle;
+                            z = tim.Length - CutSide - maxLapLength;
                             if (z > -tim.H)
-                                z = tim.Length - CutSide + maxCutAngle;
-                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - CutSide, tim.SideLeftEnd.A, tim.SideLeftEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
+                                z = tim.Length - CutSide + maxLapLength;
+                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - CutSide, tim.SideLeftEnd.A, tim.SideLeftEnd.A, dadoDepth, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             rightTotal = tim.Length;
                             while (rightTotal > tim.Length - CutSide)
@@ -1081,7 +1081,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 if (rightTotal < tim.Length - CutSide)
                                     rightTotal = tim.Length - CutSide;
 
-                                operations.Add(HundeggerBVX.Lap(4, rightTotal + cutDepth, 0, tim.B - tim.SideLeftEnd.A, cutDepth, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
+                                operations.Add(HundeggerBVX.Lap(4, rightTotal + lapPieceLength, 0, tim.B - tim.SideLeftEnd.A, lapPieceLength, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
                             }
 
                         }
