@@ -128,9 +128,8 @@ namespace SELDAREX.NCData.HundeggerBVX
                 doc.Load(xmlReader);
             }
 
-            Encoding utf8 = System.Text.Encoding.UTF8;
             XmlWriterSettings settings = new XmlWriterSettings();
-            settings.Encoding = utf8;
+            settings.Encoding = Encoding.UTF8;
             settings.Indent = true;
             settings.IndentChars = "    ";
             settings.NewLineChars = "\r\n";
@@ -292,15 +291,12 @@ namespace SELDAREX.NCData.HundeggerBVX
             string hxb = node.Parent.Parent.Text;
 
             string prefix = panelname == null ? "" : "_" + panelname;
-            char delim = Path.DirectorySeparatorChar;
             // The panel name goes into the file name only when it is set and the export is not
             // joined. Example: "P100_A_W1_ART_45x90_1.bvx".
             if (panelname == null || panelname == "" || joined)
                 panelname = "";
             else
                 panelname = "_" + panelname;
-
-            string subfolder = basedir;
 
             string filename = projectnr + "_" + onderdeel + panelname + "_" + artnr + "_" + hxb + "_" + code + ".bvx";
             XDocument xml  = new XDocument();
@@ -358,9 +354,8 @@ namespace SELDAREX.NCData.HundeggerBVX
                 doc.Load(xmlReader);
             }
 
-            Encoding utf8 = System.Text.Encoding.UTF8;
             XmlWriterSettings settings = new XmlWriterSettings();
-            settings.Encoding = utf8;
+            settings.Encoding = Encoding.UTF8;
             settings.Indent = true;
             settings.IndentChars = "    ";
             settings.NewLineChars = "\r\n";
@@ -368,7 +363,7 @@ namespace SELDAREX.NCData.HundeggerBVX
             settings.NewLineOnAttributes = true;
             settings.ConformanceLevel = ConformanceLevel.Document;
             // basedir must end with a separator, because it is joined directly to filename.
-            using (XmlWriter writer = XmlWriter.Create(subfolder + filename, settings))
+            using (XmlWriter writer = XmlWriter.Create(basedir + filename, settings))
             {
                 doc.Save(writer);
                 writer.Flush();

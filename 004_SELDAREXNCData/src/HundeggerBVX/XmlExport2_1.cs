@@ -91,16 +91,15 @@ namespace SELDAREX.NCData.HundeggerBVX
             // The XDocument is copied into an XmlDocument and written through XmlWriter so the
             // settings below (UTF-8, four-space indent, CRLF, one attribute per line) apply to the
             // output.
-            XmlDocument doc2 = new XmlDocument();
+            XmlDocument doc = new XmlDocument();
             using (System.Xml.XmlReader xReader = xml.CreateReader())
             {
-                doc2.Load(xReader);
+                doc.Load(xReader);
             }
-            Encoding encoding = Encoding.UTF8;
             XmlWriterSettings settings = new XmlWriterSettings()
             {
 
-                Encoding = encoding,
+                Encoding = Encoding.UTF8,
                 Indent = true,
                 IndentChars = "    ",
                 NewLineChars = "\r\n",
@@ -111,7 +110,7 @@ namespace SELDAREX.NCData.HundeggerBVX
             };
             using (XmlWriter writer = XmlWriter.Create(dir + filename, settings))
             {
-                doc2.Save(writer);
+                doc.Save(writer);
                 writer.Flush();
                 writer.Close();
             }
@@ -318,13 +317,11 @@ namespace SELDAREX.NCData.HundeggerBVX
             string hxb = node.Parent.Parent.Text;
             string pnl = panelname == null ? "" : "_" + panelname;
 
-            char dsc = Path.DirectorySeparatorChar;
             if ((panelname == null) || joined)
                 panelname = "";
             else
                 panelname = "_" + panelname;
 
-            string directory = basedir;
             string filename = projectnr + "_" + onderdeel + panelname + "_" + artnr + "_" + hxb + "_" + profile + ".bvx";
             CreateXMLHeader();
             List<BomDataSet.TimberRow> lBomTim;
@@ -397,7 +394,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                 timrow.FileName = filename;
             }
             root.Add(parts);
-            SaveXML(directory, filename);
+            SaveXML(basedir, filename);
             return (filename);
         }
 
