@@ -399,7 +399,7 @@ namespace SELDAREX.NCData.HundeggerBVX
             double dadoDepth = 111;
             double sawMaxDepth = 400;
             double lapPieceLength = 40;
-            double ld;
+            double sideBevel;
             double leftTotal = 0.0, rightTotal = 0.0, CutSide = 0.0, CutDepth = 0.0, z = 0.0;
 
             XElement operations = new XElement("Operations");
@@ -558,8 +558,8 @@ namespace SELDAREX.NCData.HundeggerBVX
                 }
 
 
-                // ld is the 90-degree tilt shared by all side-view cuts that follow.
-                ld = 90;
+                // sideBevel is the 90-degree tilt shared by all side-view cuts that follow.
+                sideBevel = 90;
 
                 // Side view of the right end. A negative code measures from the opposite edge, so
                 // offsets take the form tim.B - A. Example: B = 200, A = 50 gives an offset of
@@ -570,47 +570,47 @@ namespace SELDAREX.NCData.HundeggerBVX
                         // When the top code is also ±2, this end is cut once as a compound cut in
                         // the next switch, not here.
                         if (Math.Abs(tim.TopRightEnd.Code) != 2)
-                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, 0, 0, 0));
+                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, 0, 0, 0));
                         break;
                     case 2:
                         if (Math.Abs(tim.TopRightEnd.Code) != 2)
-                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.B, 0, 0));
+                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.B, 0, 0));
                         break;
                     case -3:
                     case 3:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.SideRightEnd.B, 0, 0));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Beta, ld, tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Beta, sideBevel, tim.SideRightEnd.B, 0, 0));
                         break;
                     case 4:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, tim.SideRightEnd.A, 0, 0));
                         break;
                     case -4:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.B - tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.B - tim.SideRightEnd.A, 0, 0));
                         break;
                     case -6:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, 0, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, 0, 0, 0));
                         break;
                     case 6:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.B, 0, 0));
                         break;
                     case -7:
                     case 7:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Beta, ld, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, tim.B - tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Beta, sideBevel, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, tim.B - tim.SideRightEnd.A, 0, 0));
                         break;
                     case 8:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, tim.SideRightEnd.A + tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, tim.SideRightEnd.A + tim.SideRightEnd.B, 0, 0));
                         break;
                     case -8:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
                         break;
                     case -9:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 0, ld, 0, 0, 0));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 0, sideBevel, 0, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.SideRightEnd.A, 0, 0));
                         break;
                     case 9:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 0, ld, 0, 0, 0));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, tim.B - tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 0, sideBevel, 0, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, tim.B - tim.SideRightEnd.A, 0, 0));
                         break;
                 }
          
@@ -630,7 +630,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 break;
                             case -9:
                             case 9:
-                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, 0, tim.H, 0));
+                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, 0, tim.H, 0));
                                 break;
                         }
                         break;
@@ -645,7 +645,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 break;
                             case -9:
                             case 9:
-                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, 0, tim.H, 0));
+                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, 0, tim.H, 0));
                                 break;
                         }
                         break;
@@ -893,52 +893,52 @@ namespace SELDAREX.NCData.HundeggerBVX
 
                 // Side view of the left end. The offsets follow the same rules as the right end,
                 // positioned at tim.Length.
-                ld = 90;
+                sideBevel = 90;
                 switch (tim.SideLeftEnd.Code)
                 {
                     case -2:
                         if (Math.Abs(tim.TopLeftEnd.Code) != 2)
-                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, 0, 0, tim.Length));
+                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, 0, 0, tim.Length));
                         break;
                     case 2:
                         if (Math.Abs(tim.TopLeftEnd.Code) != 2)
-                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.B, 0, tim.Length));
+                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.B, 0, tim.Length));
                         break;
                     case -3:
                     case 3:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.SideLeftEnd.B, 0, tim.Length));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Beta, ld, tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Beta, sideBevel, tim.SideLeftEnd.B, 0, tim.Length));
                         break;
                     case 4:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, tim.SideLeftEnd.A, 0, tim.Length));
                         break;
                     case -4:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
                         break;
                     case -6:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, 0, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, 0, 0, tim.Length));
                         break;
                     case 6:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.B, 0, tim.Length));
                         break;
                     case -7:
                     case 7:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Beta, ld, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Beta, sideBevel, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
                         break;
                     case 8:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, tim.SideLeftEnd.A + tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, tim.SideLeftEnd.A + tim.SideLeftEnd.B, 0, tim.Length));
                         break;
                     case -8:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
                         break;
                     case -9:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, ld, 0, 0, tim.Length));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, sideBevel, 0, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.SideLeftEnd.A, 0, tim.Length));
                         break;
                     case 9:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, ld, 0, 0, tim.Length));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, sideBevel, 0, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
                         break;
                 }
 
@@ -957,7 +957,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 break;
                             case -9:
                             case 9:
-                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, 0, tim.H, tim.Length));
+                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, 0, tim.H, tim.Length));
                                 break;
                         }
                         break;
@@ -972,7 +972,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 break;
                             case -9:
                             case 9:
-                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, 0, 0, tim.Length));
+                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, 0, 0, tim.Length));
                                 break;
                         }
                         break;

@@ -662,8 +662,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                     default: break;
                 }
                 
-                double s;
-                s = 90;
+                double sideBevel = 90;
                 // Side view of the right end. For ±2, the cut is skipped when the top code is also
                 // ±2, because the combined switch below then emits one compound cut for both
                 // views.
@@ -672,62 +671,62 @@ namespace SELDAREX.NCData.HundeggerBVX
                     case -2:  //LeftEnd
                         if (Math.Abs(tim.TopRightEnd.Code) != 2)
                         {
-                            operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, s, 0, 0, 0));
+                            operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, 0, 0, 0));
                         }
                         break;
                     case 2:    //RightEnd
                         if (Math.Abs(tim.TopRightEnd.Code) != 2)
                         {
-                            operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, s, tim.B, 0, 0));
+                            operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.B, 0, 0));
                         }
                         break;
                     case -3:  //Double Bevel
                     case 3:
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, s, tim.SideRightEnd.B, 0, 0));
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Beta, s, tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Beta, sideBevel, tim.SideRightEnd.B, 0, 0));
                         break;
                     case 4:    //RightBottomCorner
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, s, tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, tim.SideRightEnd.A, 0, 0));
                         break;
                     case -4:    //RightTopCorner                
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, s, tim.B - tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.B - tim.SideRightEnd.A, 0, 0));
                         break;
 
                     case -6: //90LeftEndRelativeTopQuat
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, s, 0, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, 0, 0, 0));
                         break;
 
                     case 6: //90RightEndRelativeInwards
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, s, tim.B, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.B, 0, 0));
 
                         break;
                     case -7:   //90RelativeBothPositive
                     case 7:
                         // Two cuts meeting at B-A-B and B-A. For example, B=95, A=30, B(end)=20
                         // gives offsets 45 and 65.
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Beta, s, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, s, tim.B - tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Beta, sideBevel, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, tim.B - tim.SideRightEnd.A, 0, 0));
 
                         break;
 
                     case 8: //90EndOdd
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, s, tim.SideRightEnd.A + tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, tim.SideRightEnd.A + tim.SideRightEnd.B, 0, 0));
                         break;
 
                     case -8: //90EndEven
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, s, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
 
                         break;
 
                     case -9: //90LeftEnd
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 90, s, 0, 0, 0));
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, s, tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 90, sideBevel, 0, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.SideRightEnd.A, 0, 0));
 
                         break;
 
                     case 9: //90RightEnd
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 90, s, 0, 0, 0));
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, s, tim.B - tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 90, sideBevel, 0, 0, 0));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, tim.B - tim.SideRightEnd.A, 0, 0));
 
                         break;
 
@@ -750,7 +749,7 @@ namespace SELDAREX.NCData.HundeggerBVX
 
                             case -9:
                             case 9:
-                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, s, 0, tim.H, 0));
+                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, 0, tim.H, 0));
                                 break;
                             default: break;
                         }
@@ -768,7 +767,7 @@ namespace SELDAREX.NCData.HundeggerBVX
 
                             case -9:
                             case 9:
-                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, s, 0, tim.H, 0));
+                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, 0, tim.H, 0));
                                 break;
                             default: break;
                         }
@@ -1039,64 +1038,64 @@ namespace SELDAREX.NCData.HundeggerBVX
                     default: break;
                 }
                 //turnright
-                s = 90;
+                sideBevel = 90;
                 switch (tim.SideLeftEnd.Code)
                 {
                     case -2:  //LeftEndotorfed_koppelwinkel_re_ko
                         if (Math.Abs(tim.TopLeftEnd.Code) != 2)
                         {
-                            operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, s, 0, 0, tim.Length));
+                            operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, 0, 0, tim.Length));
                         }
                         break;
                     case 2:    //RightEnd correct
                         if (Math.Abs(tim.TopLeftEnd.Code) != 2)
                         {
-                            operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, s, tim.B, 0, tim.Length));
+                            operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.B, 0, tim.Length));
                         }
                         break;
                     case -3:  //Double Bevel
                     case 3:
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, s, tim.SideLeftEnd.B, 0, tim.Length));
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Beta, s, tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Beta, sideBevel, tim.SideLeftEnd.B, 0, tim.Length));
                         break;
                     case 4:    //RightBottomCorner
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, s, tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, tim.SideLeftEnd.A, 0, tim.Length));
                         break;
                     case -4:    //RightTopCorner
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, s, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
                         break;
 
                     case -6: //90LeftEndRelativeToptQuat
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, s, 0, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, 0, 0, tim.Length));
                         break;
 
                     case 6: //90RightEndRelativeOutwards
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, s, tim.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.B, 0, tim.Length));
                         break;
 
                     case -7:   //90RelativeBoth negative
                     case 7: //90RelativeBoth positive
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Beta, s, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, s, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Beta, sideBevel, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
                         break;
 
 
                     case 8: //90EndEven OK
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, s, tim.SideLeftEnd.A + tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, tim.SideLeftEnd.A + tim.SideLeftEnd.B, 0, tim.Length));
                         break;
 
                     case -8: //90EndOdd  OK
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, s, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
                         break;
 
                     case -9: //90TopEndRelativeBotQuat
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 90, s, 0, 0, tim.Length));
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, s, tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 90, sideBevel, 0, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.SideLeftEnd.A, 0, tim.Length));
                         break;
 
                     case 9: //90TopEndRelativeTopQuat
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 90, s, 0, 0, tim.Length));
-                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, s, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 90, sideBevel, 0, 0, tim.Length));
+                        operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
                         break;
                     default: break;
                 }
@@ -1118,7 +1117,7 @@ namespace SELDAREX.NCData.HundeggerBVX
 
                             case -9:
                             case 9:
-                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, s, 0, tim.H, tim.Length));
+                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, 0, tim.H, tim.Length));
                                 break;
                             default: break;
                         }
@@ -1136,7 +1135,7 @@ namespace SELDAREX.NCData.HundeggerBVX
 
                             case -9:
                             case 9:
-                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, s, 0, 0, tim.Length));
+                                operations.Add(HundeggerBVX2_1.SawCut(HundeggerBVX2_1.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, 0, 0, tim.Length));
                                 break;
                             default: break;
                         }
