@@ -128,9 +128,8 @@ namespace SELDAREX.NCData.HundeggerBVX
                 doc.Load(xmlReader);
             }
 
-            Encoding utf8 = System.Text.Encoding.UTF8;
             XmlWriterSettings settings = new XmlWriterSettings();
-            settings.Encoding = utf8;
+            settings.Encoding = Encoding.UTF8;
             settings.Indent = true;
             settings.IndentChars = "    ";
             settings.NewLineChars = "\r\n";
@@ -292,15 +291,12 @@ namespace SELDAREX.NCData.HundeggerBVX
             string hxb = node.Parent.Parent.Text;
 
             string prefix = panelname == null ? "" : "_" + panelname;
-            char delim = Path.DirectorySeparatorChar;
             // The panel name goes into the file name only when it is set and the export is not
             // joined. Example: "P100_A_W1_ART_45x90_1.bvx".
             if (panelname == null || panelname == "" || joined)
                 panelname = "";
             else
                 panelname = "_" + panelname;
-
-            string subfolder = basedir;
 
             string filename = projectnr + "_" + onderdeel + panelname + "_" + artnr + "_" + hxb + "_" + code + ".bvx";
             XDocument xml  = new XDocument();
@@ -358,9 +354,8 @@ namespace SELDAREX.NCData.HundeggerBVX
                 doc.Load(xmlReader);
             }
 
-            Encoding utf8 = System.Text.Encoding.UTF8;
             XmlWriterSettings settings = new XmlWriterSettings();
-            settings.Encoding = utf8;
+            settings.Encoding = Encoding.UTF8;
             settings.Indent = true;
             settings.IndentChars = "    ";
             settings.NewLineChars = "\r\n";
@@ -368,7 +363,7 @@ namespace SELDAREX.NCData.HundeggerBVX
             settings.NewLineOnAttributes = true;
             settings.ConformanceLevel = ConformanceLevel.Document;
             // basedir must end with a separator, because it is joined directly to filename.
-            using (XmlWriter writer = XmlWriter.Create(subfolder + filename, settings))
+            using (XmlWriter writer = XmlWriter.Create(basedir + filename, settings))
             {
                 doc.Save(writer);
                 writer.Flush();
@@ -400,11 +395,11 @@ namespace SELDAREX.NCData.HundeggerBVX
         /// </summary>
         private XElement GetOperations(Timber tim, string imprint, bool usePrinterTool)
         {
-            double maxCutAngle = 10000;
-            double drilldia = 111;
+            double maxLapLength = 10000;
+            double dadoDepth = 111;
             double sawMaxDepth = 400;
-            double cutDepth = 40;
-            double ld;
+            double lapPieceLength = 40;
+            double sideBevel;
             double leftTotal = 0.0, rightTotal = 0.0, CutSide = 0.0, CutDepth = 0.0, z = 0.0;
 
             XElement operations = new XElement("Operations");
@@ -563,8 +558,8 @@ namespace SELDAREX.NCData.HundeggerBVX
                 }
 
 
-                // ld is the 90-degree tilt shared by all side-view cuts that follow.
-                ld = 90;
+                // sideBevel is the 90-degree tilt shared by all side-view cuts that follow.
+                sideBevel = 90;
 
                 // Side view of the right end. A negative code measures from the opposite edge, so
                 // offsets take the form tim.B - A. Example: B = 200, A = 50 gives an offset of
@@ -575,47 +570,47 @@ namespace SELDAREX.NCData.HundeggerBVX
                         // When the top code is also ±2, this end is cut once as a compound cut in
                         // the next switch, not here.
                         if (Math.Abs(tim.TopRightEnd.Code) != 2)
-                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, 0, 0, 0));
+                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, 0, 0, 0));
                         break;
                     case 2:
                         if (Math.Abs(tim.TopRightEnd.Code) != 2)
-                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.B, 0, 0));
+                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.B, 0, 0));
                         break;
                     case -3:
                     case 3:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.SideRightEnd.B, 0, 0));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Beta, ld, tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Beta, sideBevel, tim.SideRightEnd.B, 0, 0));
                         break;
                     case 4:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, tim.SideRightEnd.A, 0, 0));
                         break;
                     case -4:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.B - tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.B - tim.SideRightEnd.A, 0, 0));
                         break;
                     case -6:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, 0, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, 0, 0, 0));
                         break;
                     case 6:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.B, 0, 0));
                         break;
                     case -7:
                     case 7:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Beta, ld, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, tim.B - tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Beta, sideBevel, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, tim.B - tim.SideRightEnd.A, 0, 0));
                         break;
                     case 8:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, tim.SideRightEnd.A + tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, tim.SideRightEnd.A + tim.SideRightEnd.B, 0, 0));
                         break;
                     case -8:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.B - tim.SideRightEnd.A - tim.SideRightEnd.B, 0, 0));
                         break;
                     case -9:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 0, ld, 0, 0, 0));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 0, sideBevel, 0, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, tim.SideRightEnd.A, 0, 0));
                         break;
                     case 9:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 0, ld, 0, 0, 0));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, tim.B - tim.SideRightEnd.A, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 0, sideBevel, 0, 0, 0));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, tim.B - tim.SideRightEnd.A, 0, 0));
                         break;
                 }
          
@@ -635,7 +630,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 break;
                             case -9:
                             case 9:
-                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, ld, 0, tim.H, 0));
+                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, 180 - tim.SideRightEnd.Alfa, sideBevel, 0, tim.H, 0));
                                 break;
                         }
                         break;
@@ -650,7 +645,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 break;
                             case -9:
                             case 9:
-                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, ld, 0, tim.H, 0));
+                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsRight, tim.SideRightEnd.Alfa, sideBevel, 0, tim.H, 0));
                                 break;
                         }
                         break;
@@ -695,22 +690,22 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 break;
                         }
 
-                        // With maxCutAngle at 10000, a single lap is written unless the notch is
+                        // With maxLapLength at 10000, a single lap is written unless the notch is
                         // longer than 10000.
-                        if (CutSide <= maxCutAngle)
+                        if (CutSide <= maxLapLength)
                             operations.Add(HundeggerBVX.Lap(2, 0, 0, CutDepth, CutSide, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
 
                         else
                         {
                             // The dado's z is clamped so it is never greater than -tim.H. Example:
                             // CutSide = 10500, H = 100 gives 500, which is clamped to -100.
-                            z = CutSide - maxCutAngle;
+                            z = CutSide - maxLapLength;
                             if (z > -tim.H)
                                 z = -tim.H;
-                            operations.Add(HundeggerBVX.SawDado(1, z, CutSide, tim.B - tim.SideRightEnd.A, tim.B - tim.SideRightEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBORight, HundeggerBVX.DadoSawOffcut.DSONo));
+                            operations.Add(HundeggerBVX.SawDado(1, z, CutSide, tim.B - tim.SideRightEnd.A, tim.B - tim.SideRightEnd.A, dadoDepth, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBORight, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             // Long notches are cleared in steps of at most sawMaxDepth. Each step
-                            // adds a lap of cutDepth just short of the step end. Example: CutSide = 900
+                            // adds a lap of lapPieceLength just short of the step end. Example: CutSide = 900
                             // gives step ends 400, 800, 900 and laps at 360, 760, 860, each 40
                             // wide. The clamp to CutSide ends the loop, and CutSide <= 0 gives no laps.
                             leftTotal = 0;
@@ -720,7 +715,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 if (leftTotal > CutSide)
                                     leftTotal = CutSide;
 
-                                operations.Add(HundeggerBVX.Lap(2, leftTotal - cutDepth, 0, tim.B - tim.SideRightEnd.A, cutDepth, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
+                                operations.Add(HundeggerBVX.Lap(2, leftTotal - lapPieceLength, 0, tim.B - tim.SideRightEnd.A, lapPieceLength, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
                             }
 
                         }
@@ -745,15 +740,15 @@ namespace SELDAREX.NCData.HundeggerBVX
 
                         // Lap face 4 here, against face 2 for the negative codes above. The
                         // positive and negative codes work on opposite sides.
-                        if (CutSide <= maxCutAngle)
+                        if (CutSide <= maxLapLength)
                             operations.Add(HundeggerBVX.Lap(4, 0, 0, CutDepth, CutSide, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
 
                         else
                         {
-                            z = CutSide - maxCutAngle;
+                            z = CutSide - maxLapLength;
                             if (z > -tim.H)
                                 z = -tim.H;
-                            operations.Add(HundeggerBVX.SawDado(1, z, CutSide, tim.SideRightEnd.A, tim.SideRightEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
+                            operations.Add(HundeggerBVX.SawDado(1, z, CutSide, tim.SideRightEnd.A, tim.SideRightEnd.A, dadoDepth, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             leftTotal = 0;
                             while (leftTotal < CutSide)
@@ -762,7 +757,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 if (leftTotal > CutSide)
                                     leftTotal = CutSide;
 
-                                operations.Add(HundeggerBVX.Lap(4, leftTotal - cutDepth, 0, tim.B - tim.SideRightEnd.A, cutDepth, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
+                                operations.Add(HundeggerBVX.Lap(4, leftTotal - lapPieceLength, 0, tim.B - tim.SideRightEnd.A, lapPieceLength, HundeggerBVX.TimbSide.tsRight, 90, 0, 0));
                             }
 
                         }
@@ -898,52 +893,52 @@ namespace SELDAREX.NCData.HundeggerBVX
 
                 // Side view of the left end. The offsets follow the same rules as the right end,
                 // positioned at tim.Length.
-                ld = 90;
+                sideBevel = 90;
                 switch (tim.SideLeftEnd.Code)
                 {
                     case -2:
                         if (Math.Abs(tim.TopLeftEnd.Code) != 2)
-                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, 0, 0, tim.Length));
+                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, 0, 0, tim.Length));
                         break;
                     case 2:
                         if (Math.Abs(tim.TopLeftEnd.Code) != 2)
-                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.B, 0, tim.Length));
+                            operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.B, 0, tim.Length));
                         break;
                     case -3:
                     case 3:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.SideLeftEnd.B, 0, tim.Length));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Beta, ld, tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Beta, sideBevel, tim.SideLeftEnd.B, 0, tim.Length));
                         break;
                     case 4:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, tim.SideLeftEnd.A, 0, tim.Length));
                         break;
                     case -4:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
                         break;
                     case -6:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, 0, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, 0, 0, tim.Length));
                         break;
                     case 6:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.B, 0, tim.Length));
                         break;
                     case -7:
                     case 7:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Beta, ld, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Beta, sideBevel, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
                         break;
                     case 8:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, tim.SideLeftEnd.A + tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, tim.SideLeftEnd.A + tim.SideLeftEnd.B, 0, tim.Length));
                         break;
                     case -8:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.B - tim.SideLeftEnd.A - tim.SideLeftEnd.B, 0, tim.Length));
                         break;
                     case -9:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, ld, 0, 0, tim.Length));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, sideBevel, 0, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, tim.SideLeftEnd.A, 0, tim.Length));
                         break;
                     case 9:
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, ld, 0, 0, tim.Length));
-                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 0, sideBevel, 0, 0, tim.Length));
+                        operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, tim.B - tim.SideLeftEnd.A, 0, tim.Length));
                         break;
                 }
 
@@ -962,7 +957,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 break;
                             case -9:
                             case 9:
-                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, ld, 0, tim.H, tim.Length));
+                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, 180 - tim.SideLeftEnd.Alfa, sideBevel, 0, tim.H, tim.Length));
                                 break;
                         }
                         break;
@@ -977,7 +972,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 break;
                             case -9:
                             case 9:
-                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, ld, 0, 0, tim.Length));
+                                operations.Add(HundeggerBVX.SawCut(HundeggerBVX.TimbSide.tsLeft, tim.SideLeftEnd.Alfa, sideBevel, 0, 0, tim.Length));
                                 break;
                         }
                         break;
@@ -1018,15 +1013,15 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 (CutSide, CutDepth) = (tim.SideLeftEnd.C, tim.B - tim.SideLeftEnd.A);
                                 break;
                         }
-                        if (CutSide <= maxCutAngle)
+                        if (CutSide <= maxLapLength)
                             operations.Add(HundeggerBVX.Lap(2, tim.Length, 0, CutDepth, CutSide, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
 
                         else
                         {
-                            z = tim.Length - CutSide - maxCutAngle;
+                            z = tim.Length - CutSide - maxLapLength;
                             if (z > -tim.H)
-                                z = tim.Length - CutSide + maxCutAngle;
-                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - CutSide, tim.B - tim.SideLeftEnd.A, tim.B - tim.SideLeftEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
+                                z = tim.Length - CutSide + maxLapLength;
+                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - CutSide, tim.B - tim.SideLeftEnd.A, tim.B - tim.SideLeftEnd.A, dadoDepth, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             // This mirrors the right-end stepping, working inward from tim.Length.
                             // Example: Length = 5000, CutSide = 900 gives step ends 4600, 4200, 4100 and
@@ -1038,7 +1033,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 if (rightTotal < tim.Length - CutSide)
                                     rightTotal = tim.Length - CutSide;
 
-                                operations.Add(HundeggerBVX.Lap(2, rightTotal + cutDepth, 0, tim.B - tim.SideLeftEnd.A, cutDepth, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
+                                operations.Add(HundeggerBVX.Lap(2, rightTotal + lapPieceLength, 0, tim.B - tim.SideLeftEnd.A, lapPieceLength, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
                             }
                         }
                         break;
@@ -1064,15 +1059,15 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 break;
                         }
 
-                        if (CutSide <= maxCutAngle)
+                        if (CutSide <= maxLapLength)
                                 operations.Add(HundeggerBVX.Lap(4, tim.Length, 0, CutDepth, CutSide, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
 
                         else
                         {
-                            z = tim.Length - CutSide - maxCutAngle;
+                            z = tim.Length - CutSide - maxLapLength;
                             if (z > -tim.H)
-                                z = tim.Length - CutSide + maxCutAngle;
-                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - CutSide, tim.SideLeftEnd.A, tim.SideLeftEnd.A, drilldia, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
+                                z = tim.Length - CutSide + maxLapLength;
+                            operations.Add(HundeggerBVX.SawDado(1, z, tim.Length - CutSide, tim.SideLeftEnd.A, tim.SideLeftEnd.A, dadoDepth, 0, HundeggerBVX.DadoSawMeas.DSMOutside, HundeggerBVX.DadoSawBladeOrient.DSBOLeft, HundeggerBVX.DadoSawOffcut.DSONo));
 
                             rightTotal = tim.Length;
                             while (rightTotal > tim.Length - CutSide)
@@ -1081,7 +1076,7 @@ namespace SELDAREX.NCData.HundeggerBVX
                                 if (rightTotal < tim.Length - CutSide)
                                     rightTotal = tim.Length - CutSide;
 
-                                operations.Add(HundeggerBVX.Lap(4, rightTotal + cutDepth, 0, tim.B - tim.SideLeftEnd.A, cutDepth, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
+                                operations.Add(HundeggerBVX.Lap(4, rightTotal + lapPieceLength, 0, tim.B - tim.SideLeftEnd.A, lapPieceLength, HundeggerBVX.TimbSide.tsLeft, 90, 0, 0));
                             }
 
                         }
