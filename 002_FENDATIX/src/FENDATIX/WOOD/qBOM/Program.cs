@@ -23,14 +23,14 @@ namespace FENDATIX.WOOD.qBOM
             }
             else
             {
-                var sd = new OpenFileDialog();
-                sd.InitialDirectory = @"c:\";
-                sd.Filter = "Evnoria BOM files (.twsbdb)|*.twsbdb|XML BOM files (.xml)|*.xml";
-                sd.FilterIndex = 1;
-                sd.RestoreDirectory = true;
-                if (sd.ShowDialog() == DialogResult.OK)
+                var dialog = new OpenFileDialog();
+                dialog.InitialDirectory = @"c:\";
+                dialog.Filter = "Evnoria BOM files (.twsbdb)|*.twsbdb|XML BOM files (.xml)|*.xml";
+                dialog.FilterIndex = 1;
+                dialog.RestoreDirectory = true;
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    fn = sd.FileName;
+                    fn = dialog.FileName;
                 }
             }
 
@@ -38,19 +38,19 @@ namespace FENDATIX.WOOD.qBOM
             // showing a window.
             if (fn != "")
             {
-                Form1 itest = new Form1();
-                itest.bom = new FENDATIX.WOOD.qBOM.qBom();
+                Form1 form = new Form1();
+                form.bom = new qBom();
                 var ds = new BomDataSet();
                 try
                 {
                     // Any read or load failure lands in the catch below, which shows the source
                     // and stack trace.
                     ds.ReadXml(fn, System.Data.XmlReadMode.ReadSchema);
-                    itest.fileName = fn;
+                    form.fileName = fn;
 
-                    itest.bom.SetData(ds);
+                    form.bom.SetData(ds);
 
-                    itest.ShowDialog();
+                    form.ShowDialog();
                 }
                 catch(Exception e)
                 {
