@@ -217,8 +217,8 @@ namespace FENDATIX.WOOD.qBOM {
                           artnr = t.Field<string>("ArtNr"),
                           code = t.Field<string>("Code"),
                           Shape = t.Field<string>("Shape"),
-                          pointsleft = t.Field<string>("SidePointStr"),
-                          pointsright = t.Field<string>("TopPointStr"),
+                          pointsside = t.Field<string>("SidePointStr"),
+                          pointstop = t.Field<string>("TopPointStr"),
                           pointscs = t.Field<string>("CSPointStr"),
                           holes = t.Field<string>("HolesStr"),
                       } into g
