@@ -178,7 +178,7 @@ namespace FENDATIX.WOOD.qBOM {
             // Timbers are grouped on the end codes and geometry of all four ends, the section, the
             // identifiers and the shape strings. Sorting by Shape first puts timbers of the same
             // shape kind next to each other in the numbering.
-            var per = from t in ((DataTable)btim.Timber).AsEnumerable()
+            var grouped = from t in ((DataTable)btim.Timber).AsEnumerable()
                       orderby t.Field<string>("Shape") ascending
                       group t by new
                       {
@@ -226,7 +226,7 @@ namespace FENDATIX.WOOD.qBOM {
 
             int ncode = 1;
             var lentimbid = 0;
-            foreach (var group in per) {
+            foreach (var group in grouped) {
                 var ordlen = from row in @group.Timbers
                              orderby row.Field<double>("Length") ascending
                              select row;
