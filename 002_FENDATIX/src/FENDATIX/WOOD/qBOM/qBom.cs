@@ -173,12 +173,11 @@ namespace FENDATIX.WOOD.qBOM {
             BomTimberCSDrawing cs = new BomTimberCSDrawing();
             BomTimberNSSDrawing nsd = new BomTimberNSSDrawing();
 
-            var btim = Dataset;
-            btim.TimberIndex.Clear();
+            Dataset.TimberIndex.Clear();
             // Timbers are grouped on the end codes and geometry of all four ends, the section, the
             // identifiers and the shape strings. Sorting by Shape first puts timbers of the same
             // shape kind next to each other in the numbering.
-            var grouped = from t in ((DataTable)btim.Timber).AsEnumerable()
+            var grouped = from t in ((DataTable)Dataset.Timber).AsEnumerable()
                       orderby t.Field<string>("Shape") ascending
                       group t by new
                       {
@@ -244,7 +243,7 @@ namespace FENDATIX.WOOD.qBOM {
                     }
                     // Every row with this TimberId gets the group number and the length number.
                     // The first one found is parsed as the model for the group's drawings.
-                    foreach (BomDataSet.TimberRow t in from t in btim.Timber where t.Field<string>("TimberId") == tid select t) {
+                    foreach (BomDataSet.TimberRow t in from t in Dataset.Timber where t.Field<string>("TimberId") == tid select t) {
                         t.ReflDx = ncode;
                         t.TimlDx = lentimbid;
                         if (null == etmb) {
@@ -328,7 +327,7 @@ namespace FENDATIX.WOOD.qBOM {
 
                 // The key string joins the four end codes in the order side left, side right, top
                 // left, top right.
-                btim.TimberIndex.AddTimberIndexRow(ncode++, topbt, sidebt, csbt, group.Key.sl_ecode + "/" + group.Key.sr_ecode + "/" + group.Key.tl_ecode + "/" + group.Key.tr_ecode, nocs);
+                Dataset.TimberIndex.AddTimberIndexRow(ncode++, topbt, sidebt, csbt, group.Key.sl_ecode + "/" + group.Key.sr_ecode + "/" + group.Key.tl_ecode + "/" + group.Key.tr_ecode, nocs);
 
             }
             Dataset.Timber.AcceptChanges();
