@@ -78,7 +78,7 @@ namespace FENDATIX.WOOD.qBOM {
             // Plates are grouped on every field that affects the drawing and the report line, so
             // two plates share a number only when all of these are equal. The ordering sets the
             // order in which groups, and so their numbers, are handed out.
-            var grouped = from p in ((DataTable)this.Dataset.Plate).AsEnumerable()
+            var grouped = from p in this.Dataset.Plate.AsEnumerable()
                           orderby p.Field<string>("ArtNr") ascending,
                           p.Field<string>("Code") ascending,
                           p.Field<int>("IsRect") ascending,
@@ -152,7 +152,7 @@ namespace FENDATIX.WOOD.qBOM {
                         // Rectangular plates with no holes get no image, and their index row
                         // stores null in its place.
                         if (bplate.IsRect == 1 && bplate.Holes.Count == 0) {
-                            Dataset.PlateIndex.AddPlateIndexRow(ncode, (byte[])null);
+                            Dataset.PlateIndex.AddPlateIndexRow(ncode, null);
                         } else {
                             using (Image img = bompd.GetPlateImage(bplate))
                                 Dataset.PlateIndex.AddPlateIndexRow(ncode, ImageConverter.imageToByteArray(img));
@@ -177,7 +177,7 @@ namespace FENDATIX.WOOD.qBOM {
             // Timbers are grouped on the end codes and geometry of all four ends, the section, the
             // identifiers and the shape strings. Sorting by Shape first puts timbers of the same
             // shape kind next to each other in the numbering.
-            var grouped = from t in ((DataTable)Dataset.Timber).AsEnumerable()
+            var grouped = from t in Dataset.Timber.AsEnumerable()
                       orderby t.Field<string>("Shape") ascending
                       group t by new
                       {
