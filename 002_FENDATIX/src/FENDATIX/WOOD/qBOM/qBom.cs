@@ -74,7 +74,7 @@ namespace FENDATIX.WOOD.qBOM {
         }
 
         private void NormalisePlates() {
-            BomPlateDrawing bompd = new BomPlateDrawing();
+            BomPlateDrawing plateDrawing = new BomPlateDrawing();
             // Plates are grouped on every field that affects the drawing and the report line, so
             // two plates share a number only when all of these are equal. The ordering sets the
             // order in which groups, and so their numbers, are handed out.
@@ -154,7 +154,7 @@ namespace FENDATIX.WOOD.qBOM {
                         if (bplate.IsRect == 1 && bplate.Holes.Count == 0) {
                             Dataset.PlateIndex.AddPlateIndexRow(ncode, null);
                         } else {
-                            using (Image img = bompd.GetPlateImage(bplate))
+                            using (Image img = plateDrawing.GetPlateImage(bplate))
                                 Dataset.PlateIndex.AddPlateIndexRow(ncode, ImageConverter.imageToByteArray(img));
                         }
                         shapeDone = true;
@@ -169,9 +169,9 @@ namespace FENDATIX.WOOD.qBOM {
         }
 
         private void NormaliseTimbers() {
-            BomTimberDrawing brw = new BomTimberDrawing();
-            BomTimberCSDrawing cs = new BomTimberCSDrawing();
-            BomTimberNSSDrawing nsd = new BomTimberNSSDrawing();
+            BomTimberDrawing timberDrawing = new BomTimberDrawing();
+            BomTimberCSDrawing csDrawing = new BomTimberCSDrawing();
+            BomTimberNSSDrawing nssDrawing = new BomTimberNSSDrawing();
 
             Dataset.TimberIndex.Clear();
             // Timbers are grouped on the end codes and geometry of all four ends, the section, the
@@ -259,14 +259,14 @@ namespace FENDATIX.WOOD.qBOM {
                 // the two top end descriptions, each paired with the side end code on the same
                 // end.
                 if (etmb.TopShape.Count > 0) {
-                    topImg = nsd.GetTimberNSSImage(etmb, etmb.TopShape, etmb.TopShapeDims, etmb.TopShapeHoles);
+                    topImg = nssDrawing.GetTimberNSSImage(etmb, etmb.TopShape, etmb.TopShapeDims, etmb.TopShapeHoles);
                 } else {
-                    topImg = brw.GetTopView(new TopEnd(group.Key.tl_ecode, group.Key.tl_alfa, group.Key.tl_beta, group.Key.tl_a, group.Key.tl_b, group.Key.tl_c, group.Key.tl_d, group.Key.sl_ecode),
-                                            new TopEnd(group.Key.tr_ecode, group.Key.tr_alfa, group.Key.tr_beta, group.Key.tr_a, group.Key.tr_b, group.Key.tr_c, group.Key.tr_d, group.Key.sr_ecode),
-                                            group.Key.H);
+                    topImg = timberDrawing.GetTopView(new TopEnd(group.Key.tl_ecode, group.Key.tl_alfa, group.Key.tl_beta, group.Key.tl_a, group.Key.tl_b, group.Key.tl_c, group.Key.tl_d, group.Key.sl_ecode),
+                                                      new TopEnd(group.Key.tr_ecode, group.Key.tr_alfa, group.Key.tr_beta, group.Key.tr_a, group.Key.tr_b, group.Key.tr_c, group.Key.tr_d, group.Key.sr_ecode),
+                                                      group.Key.H);
                 }
                 if (etmb.SideShape.Count > 0) {
-                    sideImg = nsd.GetTimberNSSImage(etmb, etmb.SideShape, etmb.SideShapeDims, etmb.SideShapeHoles);
+                    sideImg = nssDrawing.GetTimberNSSImage(etmb, etmb.SideShape, etmb.SideShapeDims, etmb.SideShapeHoles);
                 } else {
                     SideEnd leftEnd;
                     switch (group.Key.sl_ecode) {
@@ -299,12 +299,12 @@ namespace FENDATIX.WOOD.qBOM {
                             rightEnd = new SideEnd(group.Key.sr_ecode, group.Key.sr_alfa, group.Key.sr_beta, group.Key.sr_a, group.Key.sr_b, group.Key.sr_c, group.Key.sr_d, etmb.SideRightEnd.Inclin, group.Key.tr_ecode);
                             break;
                     }
-                    sideImg = brw.GetSideView(leftEnd, rightEnd, group.Key.B);
+                    sideImg = timberDrawing.GetSideView(leftEnd, rightEnd, group.Key.B);
                 }
                 // A cross-section image is made only when a cross-section shape is stored;
                 // otherwise csbt stays null.
                 if (etmb.CSShape.Count > 0) {
-                    csImg = cs.GetTimberCSImage(etmb);
+                    csImg = csDrawing.GetTimberCSImage(etmb);
                 } else {
                     csImg = null;
                 }
