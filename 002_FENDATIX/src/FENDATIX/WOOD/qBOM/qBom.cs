@@ -230,7 +230,7 @@ namespace FENDATIX.WOOD.qBOM {
                              orderby row.Field<double>("Length") ascending
                              select row;
                 double prevlen = 0;
-                Timber etmb = null;
+                Timber model = null;
                 foreach (DataRow row in ordlen) {
                     string tid = row.Field<string>("TimberId");
                     // Starts a new length number on the first row and whenever the length changes;
@@ -246,27 +246,27 @@ namespace FENDATIX.WOOD.qBOM {
                     foreach (BomDataSet.TimberRow t in from t in Dataset.Timber where t.Field<string>("TimberId") == tid select t) {
                         t.ReflDx = ncode;
                         t.TimlDx = lentimbid;
-                        if (null == etmb) {
-                            etmb = Timber.ParseTimber(t);
+                        if (null == model) {
+                            model = Timber.ParseTimber(t);
                         }
                     }
                 }
 
                 // Every group holds at least one row and each row matches itself by TimberId, so
-                // etmb is set by the time the images are drawn.
+                // model is set by the time the images are drawn.
                 Image topImg, sideImg, csImg;
                 // A stored top shape is drawn as it is. Without one, the top view is built from
                 // the two top end descriptions, each paired with the side end code on the same
                 // end.
-                if (etmb.TopShape.Count > 0) {
-                    topImg = nssDrawing.GetTimberNSSImage(etmb, etmb.TopShape, etmb.TopShapeDims, etmb.TopShapeHoles);
+                if (model.TopShape.Count > 0) {
+                    topImg = nssDrawing.GetTimberNSSImage(model, model.TopShape, model.TopShapeDims, model.TopShapeHoles);
                 } else {
                     topImg = timberDrawing.GetTopView(new TopEnd(group.Key.tl_ecode, group.Key.tl_alfa, group.Key.tl_beta, group.Key.tl_a, group.Key.tl_b, group.Key.tl_c, group.Key.tl_d, group.Key.sl_ecode),
                                                       new TopEnd(group.Key.tr_ecode, group.Key.tr_alfa, group.Key.tr_beta, group.Key.tr_a, group.Key.tr_b, group.Key.tr_c, group.Key.tr_d, group.Key.sr_ecode),
                                                       group.Key.H);
                 }
-                if (etmb.SideShape.Count > 0) {
-                    sideImg = nssDrawing.GetTimberNSSImage(etmb, etmb.SideShape, etmb.SideShapeDims, etmb.SideShapeHoles);
+                if (model.SideShape.Count > 0) {
+                    sideImg = nssDrawing.GetTimberNSSImage(model, model.SideShape, model.SideShapeDims, model.SideShapeHoles);
                 } else {
                     SideEnd leftEnd;
                     switch (group.Key.sl_ecode) {
@@ -274,37 +274,37 @@ namespace FENDATIX.WOOD.qBOM {
                             // End code "7" swaps alfa and beta, takes each from pi, and swaps the
                             // b and a offsets. The first offset is measured from the other face:
                             // with B 200, b 40 and a 60 it becomes 100.
-                            leftEnd = new SideEnd(group.Key.sl_ecode, Math.PI - group.Key.sl_beta, Math.PI - group.Key.sl_alfa, group.Key.B - group.Key.sl_b - group.Key.sl_a, group.Key.sl_b, group.Key.sl_a, group.Key.sl_d, etmb.SideLeftEnd.Inclin, group.Key.tl_ecode);
+                            leftEnd = new SideEnd(group.Key.sl_ecode, Math.PI - group.Key.sl_beta, Math.PI - group.Key.sl_alfa, group.Key.B - group.Key.sl_b - group.Key.sl_a, group.Key.sl_b, group.Key.sl_a, group.Key.sl_d, model.SideLeftEnd.Inclin, group.Key.tl_ecode);
                             break;
                         case "9":
                         case "-9":
                             // End codes "9" and "-9" take alfa from pi but keep beta and the
                             // offsets as they are.
-                            leftEnd = new SideEnd(group.Key.sl_ecode, Math.PI - group.Key.sl_alfa, group.Key.sl_beta, group.Key.sl_a, group.Key.sl_b, group.Key.sl_c, group.Key.sl_d, etmb.SideLeftEnd.Inclin, group.Key.tl_ecode);
+                            leftEnd = new SideEnd(group.Key.sl_ecode, Math.PI - group.Key.sl_alfa, group.Key.sl_beta, group.Key.sl_a, group.Key.sl_b, group.Key.sl_c, group.Key.sl_d, model.SideLeftEnd.Inclin, group.Key.tl_ecode);
                             break;
                         default:
-                            leftEnd = new SideEnd(group.Key.sl_ecode, group.Key.sl_alfa, group.Key.sl_beta, group.Key.sl_a, group.Key.sl_b, group.Key.sl_c, group.Key.sl_d, etmb.SideLeftEnd.Inclin, group.Key.tl_ecode);
+                            leftEnd = new SideEnd(group.Key.sl_ecode, group.Key.sl_alfa, group.Key.sl_beta, group.Key.sl_a, group.Key.sl_b, group.Key.sl_c, group.Key.sl_d, model.SideLeftEnd.Inclin, group.Key.tl_ecode);
                             break;
                     }
                     SideEnd rightEnd;
                     switch (group.Key.sr_ecode) {
                         case "7":
-                            rightEnd = new SideEnd(group.Key.sr_ecode, Math.PI - group.Key.sr_beta, Math.PI - group.Key.sr_alfa, group.Key.B - group.Key.sr_b - group.Key.sr_a, group.Key.sr_b, group.Key.sr_a, group.Key.sr_d, etmb.SideRightEnd.Inclin, group.Key.tr_ecode);
+                            rightEnd = new SideEnd(group.Key.sr_ecode, Math.PI - group.Key.sr_beta, Math.PI - group.Key.sr_alfa, group.Key.B - group.Key.sr_b - group.Key.sr_a, group.Key.sr_b, group.Key.sr_a, group.Key.sr_d, model.SideRightEnd.Inclin, group.Key.tr_ecode);
                             break;
                         case "9":
                         case "-9":
-                            rightEnd = new SideEnd(group.Key.sr_ecode, Math.PI - group.Key.sr_alfa, group.Key.sr_beta, group.Key.sr_a, group.Key.sr_b, group.Key.sr_c, group.Key.sr_d, etmb.SideRightEnd.Inclin, group.Key.tr_ecode);
+                            rightEnd = new SideEnd(group.Key.sr_ecode, Math.PI - group.Key.sr_alfa, group.Key.sr_beta, group.Key.sr_a, group.Key.sr_b, group.Key.sr_c, group.Key.sr_d, model.SideRightEnd.Inclin, group.Key.tr_ecode);
                             break;
                         default:
-                            rightEnd = new SideEnd(group.Key.sr_ecode, group.Key.sr_alfa, group.Key.sr_beta, group.Key.sr_a, group.Key.sr_b, group.Key.sr_c, group.Key.sr_d, etmb.SideRightEnd.Inclin, group.Key.tr_ecode);
+                            rightEnd = new SideEnd(group.Key.sr_ecode, group.Key.sr_alfa, group.Key.sr_beta, group.Key.sr_a, group.Key.sr_b, group.Key.sr_c, group.Key.sr_d, model.SideRightEnd.Inclin, group.Key.tr_ecode);
                             break;
                     }
                     sideImg = timberDrawing.GetSideView(leftEnd, rightEnd, group.Key.B);
                 }
                 // A cross-section image is made only when a cross-section shape is stored;
                 // otherwise csbt stays null.
-                if (etmb.CSShape.Count > 0) {
-                    csImg = csDrawing.GetTimberCSImage(etmb);
+                if (model.CSShape.Count > 0) {
+                    csImg = csDrawing.GetTimberCSImage(model);
                 } else {
                     csImg = null;
                 }
@@ -321,7 +321,7 @@ namespace FENDATIX.WOOD.qBOM {
 
                 // -1 marks a group with no cross-section dimensions and 0 a group that has them.
                 short nocs = -1;
-                if (etmb.CSShapeDims.Count > 0) {
+                if (model.CSShapeDims.Count > 0) {
                     nocs = 0;
                 }
 
