@@ -23,7 +23,7 @@ namespace FENDATIX.WOOD.qBOM
             if (Report.Attributes["DataObject"] != null) this.DataObject = report.Attributes["DataObject"].Value;
             if (Report.Attributes["DataSource"] != null) this.DataSource = report.Attributes["DataSource"].Value.Split(',');
             // Only the exact text "true" sets IsOrder; a missing attribute leaves it false.
-            if (Report.Attributes["IsOrder"] != null) this.IsOrder = report.Attributes["IsOrder"].Value == "true" ? true : false;
+            if (Report.Attributes["IsOrder"] != null) this.IsOrder = report.Attributes["IsOrder"].Value == "true";
             if (Report.HasAttribute("Checked") && Report.Attributes["Checked"].Value == "true") this.Checked = true;
 
             this.Text = ReportName;
