@@ -74,11 +74,11 @@ namespace FENDATIX.WOOD.qBOM {
         }
 
         private void NormalisePlates() {
-            BomPlateDrawing bompd = new BomPlateDrawing();
+            BomPlateDrawing plateDrawing = new BomPlateDrawing();
             // Plates are grouped on every field that affects the drawing and the report line, so
             // two plates share a number only when all of these are equal. The ordering sets the
             // order in which groups, and so their numbers, are handed out.
-            var grouped = from p in ((DataTable)this.Dataset.Plate).AsEnumerable()
+            var grouped = from p in this.Dataset.Plate.AsEnumerable()
                           orderby p.Field<string>("ArtNr") ascending,
                           p.Field<string>("Code") ascending,
                           p.Field<int>("IsRect") ascending,
@@ -152,9 +152,9 @@ namespace FENDATIX.WOOD.qBOM {
                         // Rectangular plates with no holes get no image, and their index row
                         // stores null in its place.
                         if (bplate.IsRect == 1 && bplate.Holes.Count == 0) {
-                            Dataset.PlateIndex.AddPlateIndexRow(ncode, (byte[])null);
+                            Dataset.PlateIndex.AddPlateIndexRow(ncode, null);
                         } else {
-                            using (Image img = bompd.GetPlateImage(bplate))
+                            using (Image img = plateDrawing.GetPlateImage(bplate))
                                 Dataset.PlateIndex.AddPlateIndexRow(ncode, ImageConverter.imageToByteArray(img));
                         }
                         shapeDone = true;
@@ -169,69 +169,68 @@ namespace FENDATIX.WOOD.qBOM {
         }
 
         private void NormaliseTimbers() {
-            BomTimberDrawing brw = new BomTimberDrawing();
-            BomTimberCSDrawing cs = new BomTimberCSDrawing();
-            BomTimberNSSDrawing nsd = new BomTimberNSSDrawing();
+            BomTimberDrawing timberDrawing = new BomTimberDrawing();
+            BomTimberCSDrawing csDrawing = new BomTimberCSDrawing();
+            BomTimberNSSDrawing nssDrawing = new BomTimberNSSDrawing();
 
-            var btim = Dataset;
-            btim.TimberIndex.Clear();
+            Dataset.TimberIndex.Clear();
             // Timbers are grouped on the end codes and geometry of all four ends, the section, the
             // identifiers and the shape strings. Sorting by Shape first puts timbers of the same
             // shape kind next to each other in the numbering.
-            var per = from t in ((DataTable)btim.Timber).AsEnumerable()
-                      orderby t.Field<string>("Shape") ascending
-                      group t by new
-                      {
-                          sl_ecode = t.Field<string>("SL_EndCode"),
-                          sl_alfa = t.Field<double>("SL_Alfa"),
-                          sl_beta = t.Field<double>("SL_Beta"),
-                          sl_a = t.Field<double>("SL_A"),
-                          sl_b = t.Field<double>("SL_B"),
-                          sl_c = t.Field<double>("SL_C"),
-                          sl_d = t.Field<double>("SL_D"),
-                          sr_ecode = t.Field<string>("SR_EndCode"),
-                          sr_alfa = t.Field<double>("SR_Alfa"),
-                          sr_beta = t.Field<double>("SR_Beta"),
-                          sr_a = t.Field<double>("SR_A"),
-                          sr_b = t.Field<double>("SR_B"),
-                          sr_c = t.Field<double>("SR_C"),
-                          sr_d = t.Field<double>("SR_D"),
-                          tl_ecode = t.Field<string>("TL_EndCode"),
-                          tl_alfa = t.Field<double>("TL_Alfa"),
-                          tl_beta = t.Field<double>("TL_Beta"),
-                          tl_a = t.Field<double>("TL_A"),
-                          tl_b = t.Field<double>("TL_B"),
-                          tl_c = t.Field<double>("TL_C"),
-                          tl_d = t.Field<double>("TL_D"),
-                          tr_ecode = t.Field<string>("TR_EndCode"),
-                          tr_alfa = t.Field<double>("TR_Alfa"),
-                          tr_beta = t.Field<double>("TR_Beta"),
-                          tr_a = t.Field<double>("TR_A"),
-                          tr_b = t.Field<double>("TR_B"),
-                          tr_c = t.Field<double>("TR_C"),
-                          tr_d = t.Field<double>("TR_D"),
-                          B = t.Field<double>("B"),
-                          H = t.Field<double>("H"),
-                          note = t.Field<string>("Note"),
-                          artnrERP = t.Field<string>("ArtNrERP"),
-                          artnr = t.Field<string>("ArtNr"),
-                          code = t.Field<string>("Code"),
-                          Shape = t.Field<string>("Shape"),
-                          pointsleft = t.Field<string>("SidePointStr"),
-                          pointsright = t.Field<string>("TopPointStr"),
-                          pointscs = t.Field<string>("CSPointStr"),
-                          holes = t.Field<string>("HolesStr"),
-                      } into g
-                      select new { Key = g.Key, Timbers = g.ToList() };
+            var grouped = from t in Dataset.Timber.AsEnumerable()
+                          orderby t.Field<string>("Shape") ascending
+                          group t by new
+                          {
+                              sl_ecode = t.Field<string>("SL_EndCode"),
+                              sl_alfa = t.Field<double>("SL_Alfa"),
+                              sl_beta = t.Field<double>("SL_Beta"),
+                              sl_a = t.Field<double>("SL_A"),
+                              sl_b = t.Field<double>("SL_B"),
+                              sl_c = t.Field<double>("SL_C"),
+                              sl_d = t.Field<double>("SL_D"),
+                              sr_ecode = t.Field<string>("SR_EndCode"),
+                              sr_alfa = t.Field<double>("SR_Alfa"),
+                              sr_beta = t.Field<double>("SR_Beta"),
+                              sr_a = t.Field<double>("SR_A"),
+                              sr_b = t.Field<double>("SR_B"),
+                              sr_c = t.Field<double>("SR_C"),
+                              sr_d = t.Field<double>("SR_D"),
+                              tl_ecode = t.Field<string>("TL_EndCode"),
+                              tl_alfa = t.Field<double>("TL_Alfa"),
+                              tl_beta = t.Field<double>("TL_Beta"),
+                              tl_a = t.Field<double>("TL_A"),
+                              tl_b = t.Field<double>("TL_B"),
+                              tl_c = t.Field<double>("TL_C"),
+                              tl_d = t.Field<double>("TL_D"),
+                              tr_ecode = t.Field<string>("TR_EndCode"),
+                              tr_alfa = t.Field<double>("TR_Alfa"),
+                              tr_beta = t.Field<double>("TR_Beta"),
+                              tr_a = t.Field<double>("TR_A"),
+                              tr_b = t.Field<double>("TR_B"),
+                              tr_c = t.Field<double>("TR_C"),
+                              tr_d = t.Field<double>("TR_D"),
+                              B = t.Field<double>("B"),
+                              H = t.Field<double>("H"),
+                              note = t.Field<string>("Note"),
+                              artnrERP = t.Field<string>("ArtNrERP"),
+                              artnr = t.Field<string>("ArtNr"),
+                              code = t.Field<string>("Code"),
+                              Shape = t.Field<string>("Shape"),
+                              pointsside = t.Field<string>("SidePointStr"),
+                              pointstop = t.Field<string>("TopPointStr"),
+                              pointscs = t.Field<string>("CSPointStr"),
+                              holes = t.Field<string>("HolesStr"),
+                          } into g
+                          select new { Key = g.Key, Timbers = g.ToList() };
 
             int ncode = 1;
             var lentimbid = 0;
-            foreach (var group in per) {
+            foreach (var group in grouped) {
                 var ordlen = from row in @group.Timbers
                              orderby row.Field<double>("Length") ascending
                              select row;
                 double prevlen = 0;
-                Timber etmb = null;
+                Timber model = null;
                 foreach (DataRow row in ordlen) {
                     string tid = row.Field<string>("TimberId");
                     // Starts a new length number on the first row and whenever the length changes;
@@ -244,30 +243,30 @@ namespace FENDATIX.WOOD.qBOM {
                     }
                     // Every row with this TimberId gets the group number and the length number.
                     // The first one found is parsed as the model for the group's drawings.
-                    foreach (BomDataSet.TimberRow t in from t in btim.Timber where t.Field<string>("TimberId") == tid select t) {
+                    foreach (BomDataSet.TimberRow t in from t in Dataset.Timber where t.Field<string>("TimberId") == tid select t) {
                         t.ReflDx = ncode;
                         t.TimlDx = lentimbid;
-                        if (null == etmb) {
-                            etmb = Timber.ParseTimber(t);
+                        if (null == model) {
+                            model = Timber.ParseTimber(t);
                         }
                     }
                 }
 
                 // Every group holds at least one row and each row matches itself by TimberId, so
-                // etmb is set by the time the images are drawn.
+                // model is set by the time the images are drawn.
                 Image topImg, sideImg, csImg;
                 // A stored top shape is drawn as it is. Without one, the top view is built from
                 // the two top end descriptions, each paired with the side end code on the same
                 // end.
-                if (etmb.TopShape.Count > 0) {
-                    topImg = nsd.GetTimberNSSImage(etmb, etmb.TopShape, etmb.TopShapeDims, etmb.TopShapeHoles);
+                if (model.TopShape.Count > 0) {
+                    topImg = nssDrawing.GetTimberNSSImage(model, model.TopShape, model.TopShapeDims, model.TopShapeHoles);
                 } else {
-                    topImg = brw.GetTopView(new TopEnd(group.Key.tl_ecode, group.Key.tl_alfa, group.Key.tl_beta, group.Key.tl_a, group.Key.tl_b, group.Key.tl_c, group.Key.tl_d, group.Key.sl_ecode),
-                                            new TopEnd(group.Key.tr_ecode, group.Key.tr_alfa, group.Key.tr_beta, group.Key.tr_a, group.Key.tr_b, group.Key.tr_c, group.Key.tr_d, group.Key.sr_ecode),
-                                            group.Key.H);
+                    topImg = timberDrawing.GetTopView(new TopEnd(group.Key.tl_ecode, group.Key.tl_alfa, group.Key.tl_beta, group.Key.tl_a, group.Key.tl_b, group.Key.tl_c, group.Key.tl_d, group.Key.sl_ecode),
+                                                      new TopEnd(group.Key.tr_ecode, group.Key.tr_alfa, group.Key.tr_beta, group.Key.tr_a, group.Key.tr_b, group.Key.tr_c, group.Key.tr_d, group.Key.sr_ecode),
+                                                      group.Key.H);
                 }
-                if (etmb.SideShape.Count > 0) {
-                    sideImg = nsd.GetTimberNSSImage(etmb, etmb.SideShape, etmb.SideShapeDims, etmb.SideShapeHoles);
+                if (model.SideShape.Count > 0) {
+                    sideImg = nssDrawing.GetTimberNSSImage(model, model.SideShape, model.SideShapeDims, model.SideShapeHoles);
                 } else {
                     SideEnd leftEnd;
                     switch (group.Key.sl_ecode) {
@@ -275,37 +274,37 @@ namespace FENDATIX.WOOD.qBOM {
                             // End code "7" swaps alfa and beta, takes each from pi, and swaps the
                             // b and a offsets. The first offset is measured from the other face:
                             // with B 200, b 40 and a 60 it becomes 100.
-                            leftEnd = new SideEnd(group.Key.sl_ecode, Math.PI - group.Key.sl_beta, Math.PI - group.Key.sl_alfa, group.Key.B - group.Key.sl_b - group.Key.sl_a, group.Key.sl_b, group.Key.sl_a, group.Key.sl_d, etmb.SideLeftEnd.Inclin, group.Key.tl_ecode);
+                            leftEnd = new SideEnd(group.Key.sl_ecode, Math.PI - group.Key.sl_beta, Math.PI - group.Key.sl_alfa, group.Key.B - group.Key.sl_b - group.Key.sl_a, group.Key.sl_b, group.Key.sl_a, group.Key.sl_d, model.SideLeftEnd.Inclin, group.Key.tl_ecode);
                             break;
                         case "9":
                         case "-9":
                             // End codes "9" and "-9" take alfa from pi but keep beta and the
                             // offsets as they are.
-                            leftEnd = new SideEnd(group.Key.sl_ecode, Math.PI - group.Key.sl_alfa, group.Key.sl_beta, group.Key.sl_a, group.Key.sl_b, group.Key.sl_c, group.Key.sl_d, etmb.SideLeftEnd.Inclin, group.Key.tl_ecode);
+                            leftEnd = new SideEnd(group.Key.sl_ecode, Math.PI - group.Key.sl_alfa, group.Key.sl_beta, group.Key.sl_a, group.Key.sl_b, group.Key.sl_c, group.Key.sl_d, model.SideLeftEnd.Inclin, group.Key.tl_ecode);
                             break;
                         default:
-                            leftEnd = new SideEnd(group.Key.sl_ecode, group.Key.sl_alfa, group.Key.sl_beta, group.Key.sl_a, group.Key.sl_b, group.Key.sl_c, group.Key.sl_d, etmb.SideLeftEnd.Inclin, group.Key.tl_ecode);
+                            leftEnd = new SideEnd(group.Key.sl_ecode, group.Key.sl_alfa, group.Key.sl_beta, group.Key.sl_a, group.Key.sl_b, group.Key.sl_c, group.Key.sl_d, model.SideLeftEnd.Inclin, group.Key.tl_ecode);
                             break;
                     }
                     SideEnd rightEnd;
                     switch (group.Key.sr_ecode) {
                         case "7":
-                            rightEnd = new SideEnd(group.Key.sr_ecode, Math.PI - group.Key.sr_beta, Math.PI - group.Key.sr_alfa, group.Key.B - group.Key.sr_b - group.Key.sr_a, group.Key.sr_b, group.Key.sr_a, group.Key.sr_d, etmb.SideRightEnd.Inclin, group.Key.tr_ecode);
+                            rightEnd = new SideEnd(group.Key.sr_ecode, Math.PI - group.Key.sr_beta, Math.PI - group.Key.sr_alfa, group.Key.B - group.Key.sr_b - group.Key.sr_a, group.Key.sr_b, group.Key.sr_a, group.Key.sr_d, model.SideRightEnd.Inclin, group.Key.tr_ecode);
                             break;
                         case "9":
                         case "-9":
-                            rightEnd = new SideEnd(group.Key.sr_ecode, Math.PI - group.Key.sr_alfa, group.Key.sr_beta, group.Key.sr_a, group.Key.sr_b, group.Key.sr_c, group.Key.sr_d, etmb.SideRightEnd.Inclin, group.Key.tr_ecode);
+                            rightEnd = new SideEnd(group.Key.sr_ecode, Math.PI - group.Key.sr_alfa, group.Key.sr_beta, group.Key.sr_a, group.Key.sr_b, group.Key.sr_c, group.Key.sr_d, model.SideRightEnd.Inclin, group.Key.tr_ecode);
                             break;
                         default:
-                            rightEnd = new SideEnd(group.Key.sr_ecode, group.Key.sr_alfa, group.Key.sr_beta, group.Key.sr_a, group.Key.sr_b, group.Key.sr_c, group.Key.sr_d, etmb.SideRightEnd.Inclin, group.Key.tr_ecode);
+                            rightEnd = new SideEnd(group.Key.sr_ecode, group.Key.sr_alfa, group.Key.sr_beta, group.Key.sr_a, group.Key.sr_b, group.Key.sr_c, group.Key.sr_d, model.SideRightEnd.Inclin, group.Key.tr_ecode);
                             break;
                     }
-                    sideImg = brw.GetSideView(leftEnd, rightEnd, group.Key.B);
+                    sideImg = timberDrawing.GetSideView(leftEnd, rightEnd, group.Key.B);
                 }
                 // A cross-section image is made only when a cross-section shape is stored;
                 // otherwise csbt stays null.
-                if (etmb.CSShape.Count > 0) {
-                    csImg = cs.GetTimberCSImage(etmb);
+                if (model.CSShape.Count > 0) {
+                    csImg = csDrawing.GetTimberCSImage(model);
                 } else {
                     csImg = null;
                 }
@@ -322,13 +321,13 @@ namespace FENDATIX.WOOD.qBOM {
 
                 // -1 marks a group with no cross-section dimensions and 0 a group that has them.
                 short nocs = -1;
-                if (etmb.CSShapeDims.Count > 0) {
+                if (model.CSShapeDims.Count > 0) {
                     nocs = 0;
                 }
 
                 // The key string joins the four end codes in the order side left, side right, top
                 // left, top right.
-                btim.TimberIndex.AddTimberIndexRow(ncode++, topbt, sidebt, csbt, group.Key.sl_ecode + "/" + group.Key.sr_ecode + "/" + group.Key.tl_ecode + "/" + group.Key.tr_ecode, nocs);
+                Dataset.TimberIndex.AddTimberIndexRow(ncode++, topbt, sidebt, csbt, group.Key.sl_ecode + "/" + group.Key.sr_ecode + "/" + group.Key.tl_ecode + "/" + group.Key.tr_ecode, nocs);
 
             }
             Dataset.Timber.AcceptChanges();
