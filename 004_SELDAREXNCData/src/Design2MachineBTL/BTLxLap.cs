@@ -32,7 +32,7 @@ namespace SELDAREX.NCData.Design2MachineBTL
         {
             // Extra lap length from a negative bevel; stays 0 unless a bevelled branch below sets
             // it, and is added to Length only in the non-90/270 branches.
-            double num = 0.0;
+            double extraLength = 0.0;
             // Reference sides are mirrored: side 1 becomes plane 4, 2 becomes 3, 3 becomes 2 and 4
             // becomes 1. Any other value leaves ReferencePlaneID at 0.
             switch (nco.ReferenceSide)
@@ -96,7 +96,7 @@ namespace SELDAREX.NCData.Design2MachineBTL
                 // Bevel is measured from the perpendicular, so Inclination is shifted by 90; bevel
                 // 0 gives 90, bevel 15 gives 105.
                 this.Inclination = AngleTools.CorrectAngle(90.0 + nco.Bevel, 0.0, 180.0);
-                double num2 = AngleTools.CorrectAnglePosNeg(-nco.Bevel);
+                double reversedBevel = AngleTools.CorrectAnglePosNeg(-nco.Bevel);
                 // At exactly 90 degrees inclination the tangent below is zero, so StartX needs no
                 // shift.
                 if (!CompareTools.IsSameAngle(this.Inclination, 90.0))
@@ -107,30 +107,30 @@ namespace SELDAREX.NCData.Design2MachineBTL
                         // the lap depth. Example: CrossMeasZ 40 and Inclination 105 give tan(-15°)
                         // ≈ -0.268, so StartX grows by about 10.7.
                         this.StartX -= nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad(90.0 - this.Inclination));
-                        if (num2 < 0.0)
+                        if (reversedBevel < 0.0)
                         {
                             // Extra length taken up by the slanted face when the reversed bevel is
                             // negative; Math.Abs keeps it non-negative.
-                            num = Math.Abs(((nco.CrossMeasZ + (nco.Length * Math.Sin(AngleTools.DegToRad(num2)))) * Math.Sin(AngleTools.DegToRad(num2))));
+                            extraLength = Math.Abs(((nco.CrossMeasZ + (nco.Length * Math.Sin(AngleTools.DegToRad(reversedBevel)))) * Math.Sin(AngleTools.DegToRad(reversedBevel))));
                         }
                     }
                     else
                     {
                         this.StartX += nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad(90.0 - this.Inclination));
-                        if (num2 < 0.0)
+                        if (reversedBevel < 0.0)
                         {
-                            num = Math.Abs(((nco.CrossMeasZ + (nco.Length * Math.Sin(AngleTools.DegToRad(num2)))) * Math.Sin(AngleTools.DegToRad(num2))));
+                            extraLength = Math.Abs(((nco.CrossMeasZ + (nco.Length * Math.Sin(AngleTools.DegToRad(reversedBevel)))) * Math.Sin(AngleTools.DegToRad(reversedBevel))));
                         }
                     }
                 }
                 // The slope sign flips with the reference plane and the end of the member, so the
                 // same rotation tilts the same way on either face.
-                double num3 = ((((this.ReferencePlaneID == 3) && (this.Orientation == "end")) || ((this.ReferencePlaneID == 1) && (this.Orientation == "end"))) ? 1 : -1);
+                double slopeSign = ((((this.ReferencePlaneID == 3) && (this.Orientation == "end")) || ((this.ReferencePlaneID == 1) && (this.Orientation == "end"))) ? 1 : -1);
                 // Kept within ±89 so the tangents below stay finite.
-                this.Slope = AngleTools.CorrectAngle(num3 * nco.Rotation, -89.0, 89.0);
+                this.Slope = AngleTools.CorrectAngle(slopeSign * nco.Rotation, -89.0, 89.0);
                 // Depth is corrected at mid-height for the rotation. Example: H 200, rotation 10
                 // and sign -1 give 40 + 100·tan 10° ≈ 57.6 when CrossMeasZ is 40.
-                this.Depth = nco.CrossMeasZ + ((-1.0 * num3) * ((0.5 * tim.H) * Math.Tan(AngleTools.DegToRad(nco.Rotation))));
+                this.Depth = nco.CrossMeasZ + ((-1.0 * slopeSign) * ((0.5 * tim.H) * Math.Tan(AngleTools.DegToRad(nco.Rotation))));
                 // A positive slope on planes 1 or 3 makes the lap wider than the section, so Width
                 // is recomputed from depth and slope.
                 if (((this.Slope > 0.0) && (this.ReferencePlaneID == 1)) || ((this.Slope > 0.0) && (this.ReferencePlaneID == 3)))
@@ -179,15 +179,15 @@ namespace SELDAREX.NCData.Design2MachineBTL
                         this.Angle = AngleTools.CorrectAngle(nco.Angle - 90.0, 0.0, 180.0);
                         this.Inclination = AngleTools.CorrectAngle(90.0 - nco.Bevel, 0.0, 180.0);
                     }
-                    double num4 = AngleTools.CorrectAnglePosNeg(-nco.Bevel);
+                    double reversedBevel = AngleTools.CorrectAnglePosNeg(-nco.Bevel);
                     if (!CompareTools.IsSameAngle(this.Inclination, 90.0))
                     {
                         if (nco.Orientation == 1)
                         {
                             this.StartX -= nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad(90.0 - this.Inclination));
-                            if (num4 < 0.0)
+                            if (reversedBevel < 0.0)
                             {
-                                num = Math.Abs(((nco.CrossMeasZ + (nco.Length * Math.Sin(AngleTools.DegToRad(num4)))) * Math.Sin(AngleTools.DegToRad(num4))));
+                                extraLength = Math.Abs(((nco.CrossMeasZ + (nco.Length * Math.Sin(AngleTools.DegToRad(reversedBevel)))) * Math.Sin(AngleTools.DegToRad(reversedBevel))));
                             }
                         }
                         else
@@ -198,18 +198,18 @@ namespace SELDAREX.NCData.Design2MachineBTL
                             {
                                 this.StartX += nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad(90.0 - this.Inclination));
                             }
-                            if (num4 < 0.0)
+                            if (reversedBevel < 0.0)
                             {
-                                num = Math.Abs(((nco.CrossMeasZ + (nco.Length * Math.Sin(AngleTools.DegToRad(num4)))) * Math.Sin(AngleTools.DegToRad(num4))));
+                                extraLength = Math.Abs(((nco.CrossMeasZ + (nco.Length * Math.Sin(AngleTools.DegToRad(reversedBevel)))) * Math.Sin(AngleTools.DegToRad(reversedBevel))));
                             }
                         }
                     }
                     this.Width = tim.H;
-                    double num5 = ((((this.ReferencePlaneID == 3) && (this.Orientation == "end")) || ((this.ReferencePlaneID == 1) && (this.Orientation == "end"))) ? 1 : -1);
-                    this.Slope = AngleTools.CorrectAngle(num5 * nco.Rotation, -89.0, 89.0);
+                    double slopeSign = ((((this.ReferencePlaneID == 3) && (this.Orientation == "end")) || ((this.ReferencePlaneID == 1) && (this.Orientation == "end"))) ? 1 : -1);
+                    this.Slope = AngleTools.CorrectAngle(slopeSign * nco.Rotation, -89.0, 89.0);
                     if (nco.OpenLap)
                     {
-                        this.Depth = nco.CrossMeasZ + ((-1.0 * num5) * ((0.5 * tim.H) * Math.Tan(AngleTools.DegToRad(nco.Rotation))));
+                        this.Depth = nco.CrossMeasZ + ((-1.0 * slopeSign) * ((0.5 * tim.H) * Math.Tan(AngleTools.DegToRad(nco.Rotation))));
                     }
                     else
                     {
@@ -222,7 +222,7 @@ namespace SELDAREX.NCData.Design2MachineBTL
                         this.Width = tim.H + ((this.Depth + (tim.H * Math.Tan(AngleTools.DegToRad(this.Slope)))) * Math.Tan(AngleTools.DegToRad(this.Slope)));
                     }
                     // The slanted-face allowance is added to the operation length.
-                    this.Length = nco.Length + num;
+                    this.Length = nco.Length + extraLength;
                 }
                 else
                 {
@@ -242,15 +242,15 @@ namespace SELDAREX.NCData.Design2MachineBTL
                     // On planes 2 and 4 the inclination always uses +Bevel, whatever the
                     // orientation or lap type.
                     this.Inclination = AngleTools.CorrectAngle(90.0 + nco.Bevel, 0.0, 180.0);
-                    double num6 = AngleTools.CorrectAnglePosNeg(-nco.Bevel);
+                    double reversedBevel = AngleTools.CorrectAnglePosNeg(-nco.Bevel);
                     if (!CompareTools.IsSameAngle(this.Inclination, 90.0))
                     {
                         if (nco.Orientation == 1)
                         {
                             this.StartX -= nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad(90.0 - this.Inclination));
-                            if (num6 < 0.0)
+                            if (reversedBevel < 0.0)
                             {
-                                num = Math.Abs(((nco.CrossMeasZ + (nco.Length * Math.Sin(AngleTools.DegToRad(num6)))) * Math.Sin(AngleTools.DegToRad(num6))));
+                                extraLength = Math.Abs(((nco.CrossMeasZ + (nco.Length * Math.Sin(AngleTools.DegToRad(reversedBevel)))) * Math.Sin(AngleTools.DegToRad(reversedBevel))));
                             }
                         }
                         else
@@ -259,19 +259,19 @@ namespace SELDAREX.NCData.Design2MachineBTL
                             {
                                 this.StartX += nco.CrossMeasZ * Math.Tan(AngleTools.DegToRad(90.0 - this.Inclination));
                             }
-                            if (num6 < 0.0)
+                            if (reversedBevel < 0.0)
                             {
-                                num = Math.Abs(((nco.CrossMeasZ + (nco.Length * Math.Sin(AngleTools.DegToRad(num6)))) * Math.Sin(AngleTools.DegToRad(num6))));
+                                extraLength = Math.Abs(((nco.CrossMeasZ + (nco.Length * Math.Sin(AngleTools.DegToRad(reversedBevel)))) * Math.Sin(AngleTools.DegToRad(reversedBevel))));
                             }
                         }
                     }
                     this.Width = tim.B;
                     // Same sign rule as above, applied to planes 4 and 2.
-                    double num7 = ((((this.ReferencePlaneID == 4) && (this.Orientation == "end")) || ((this.ReferencePlaneID == 2) && (this.Orientation == "end"))) ? 1 : -1);
-                    this.Slope = AngleTools.CorrectAngle(num7 * nco.Rotation, -89.0, 89.0);
+                    double slopeSign = ((((this.ReferencePlaneID == 4) && (this.Orientation == "end")) || ((this.ReferencePlaneID == 2) && (this.Orientation == "end"))) ? 1 : -1);
+                    this.Slope = AngleTools.CorrectAngle(slopeSign * nco.Rotation, -89.0, 89.0);
                     if (nco.OpenLap)
                     {
-                        this.Depth = nco.CrossMeasZ + ((-1.0 * num7) * ((0.5 * tim.B) * Math.Tan(AngleTools.DegToRad(nco.Rotation))));
+                        this.Depth = nco.CrossMeasZ + ((-1.0 * slopeSign) * ((0.5 * tim.B) * Math.Tan(AngleTools.DegToRad(nco.Rotation))));
                     }
                     else
                     {
@@ -281,7 +281,7 @@ namespace SELDAREX.NCData.Design2MachineBTL
                     {
                         this.Width = tim.B + ((this.Depth + (tim.B * Math.Tan(AngleTools.DegToRad(this.Slope)))) * Math.Tan(AngleTools.DegToRad(this.Slope)));
                     }
-                    this.Length = nco.Length + num;
+                    this.Length = nco.Length + extraLength;
                 }
             }
         }
