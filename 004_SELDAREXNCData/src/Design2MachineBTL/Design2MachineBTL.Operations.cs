@@ -158,7 +158,7 @@ namespace SELDAREX.NCData.Design2MachineBTL
             }
             else
             {
-                SELDAREX.NCData.Operations.Lap sbrk = null;
+                SELDAREX.NCData.Operations.Lap closedLap = null;
                 // StartX
                 if (nco.OpenLap)
                 {
@@ -169,10 +169,10 @@ namespace SELDAREX.NCData.Design2MachineBTL
                 else
                 {
                     // A closed lap takes its start and depth from the corner points that ClosedLap
-                    // computes, and is always written as "end". sbrk stays null on the open-lap
+                    // computes, and is always written as "end". closedLap stays null on the open-lap
                     // path, so the later Depth lines read it only when OpenLap is false.
-                    sbrk = new SELDAREX.NCData.Operations.ClosedLap(tim, nco);
-                    StartX = sbrk.MURPoint.X;
+                    closedLap = new SELDAREX.NCData.Operations.ClosedLap(tim, nco);
+                    StartX = closedLap.MURPoint.X;
                     Orientation = "end";
                 }
 
@@ -256,7 +256,7 @@ namespace SELDAREX.NCData.Design2MachineBTL
                     }
                     else
                     {
-                        Depth = sbrk.MURPoint.Distance(sbrk.MBRPoint);
+                        Depth = closedLap.MURPoint.Distance(closedLap.MBRPoint);
                     }
 
                     // Width
@@ -343,7 +343,7 @@ namespace SELDAREX.NCData.Design2MachineBTL
                     }
                     else
                     {
-                        Depth = sbrk.MURPoint.Distance(sbrk.MBRPoint);
+                        Depth = closedLap.MURPoint.Distance(closedLap.MBRPoint);
                     }
                     // Width
                     if ((Slope > 0 && ReferencePlaneID == 1) || (Slope > 0 && ReferencePlaneID == 3))
@@ -530,21 +530,21 @@ namespace SELDAREX.NCData.Design2MachineBTL
         // Продольные пропилы
         public static void LongitudinalCut(BtlExport bexp, int opid, Timber tim, TimberNCOperation nco)
         {
-            BTLLongitudinalCut lapst = new BTLLongitudinalCut(tim, nco);
+            BTLLongitudinalCut cut = new BTLLongitudinalCut(tim, nco);
 
             // Описание операции
-            String pname = "4-010-" + lapst.ReferencePlaneID + "        Longitudinal Cut"; // X-YYY-Z OPER -> X="4" - продольные пропилы, YYY="010" - LONGITUDINAL CUT, Z-сторона
+            String pname = "4-010-" + cut.ReferencePlaneID + "        Longitudinal Cut"; // X-YYY-Z OPER -> X="4" - продольные пропилы, YYY="010" - LONGITUDINAL CUT, Z-сторона
             bexp.AddPairLine("PROCESSKEY", 13, pname, false);
 
             // Параметры
-            pname = bexp.GenerateParamName("P01", 4) + bexp.GenerateValue(lapst.StartX, 1, 8) + "   ";
-            pname = pname + bexp.GenerateParamName("P02", 4) + bexp.GenerateValue(lapst.StartY, 1, 8) + "   ";
+            pname = bexp.GenerateParamName("P01", 4) + bexp.GenerateValue(cut.StartX, 1, 8) + "   ";
+            pname = pname + bexp.GenerateParamName("P02", 4) + bexp.GenerateValue(cut.StartY, 1, 8) + "   ";
             pname = pname + bexp.GenerateParamName("P04", 4) + bexp.GenerateValue(0.0, 1, 8) + "   "; // End Depth
-            pname = pname + bexp.GenerateParamName("P07", 4) + bexp.GenerateValue(lapst.Inclination, 1, 8);
-            pname = pname + bexp.GenerateParamName("P11", 4) + bexp.GenerateValue(lapst.Depth, 1, 8);
-            pname = pname + bexp.GenerateParamName("P12", 4) + bexp.GenerateValue(lapst.Length, 1, 8);
-            pname = pname + bexp.GenerateParamName("P13", 4) + bexp.GenerateValue(lapst.AngleStart, 1, 8);
-            pname = pname + bexp.GenerateParamName("P14", 4) + bexp.GenerateValue(lapst.AngleEnd, 1, 8);
+            pname = pname + bexp.GenerateParamName("P07", 4) + bexp.GenerateValue(cut.Inclination, 1, 8);
+            pname = pname + bexp.GenerateParamName("P11", 4) + bexp.GenerateValue(cut.Depth, 1, 8);
+            pname = pname + bexp.GenerateParamName("P12", 4) + bexp.GenerateValue(cut.Length, 1, 8);
+            pname = pname + bexp.GenerateParamName("P13", 4) + bexp.GenerateValue(cut.AngleStart, 1, 8);
+            pname = pname + bexp.GenerateParamName("P14", 4) + bexp.GenerateValue(cut.AngleEnd, 1, 8);
             bexp.AddPairLine("PROCESSPARAMETERS", 19, pname, false); // MaxLen=19(P13="xx.xxxx;")
             bexp.AddPairLine("PROCESSIDENT", 15, opid); // ProcessID
             bexp.AddPairLine("PRIORITY", 15, 0); // Обработки с высшим приоритетом выполняются первыми
