@@ -277,12 +277,12 @@ namespace SELDAREX.NCData.Design2MachineBTL {
             string fileName = projectnr + "_" + onderdeel + panelname + "_" + panelNaam + "_" + panelSetNaam + "_" + frameVariantNaam + ".btlx";
 
             // Make XML document
-            XDocument d1 = new XDocument();
+            XDocument doc = new XDocument();
 
             XElement job=new XElement("Job");
             job.SetAttributeValue("Operator", Application.ProductName + " " + Application.ProductVersion);
             job.SetAttributeValue("DeliveryDate", DateTime.Today.ToShortDateString());
-            d1.Add(job);
+            doc.Add(job);
 
             // Create element for values (values shared for all timbers in a frame)
             XElement vals = new XElement("AttDefs");
@@ -324,7 +324,7 @@ namespace SELDAREX.NCData.Design2MachineBTL {
             // We couldn't get byte order marks with the declaration tag generated in CreateXml to work,
             // so we replace that with a version crated from the XmlDocument. Also, we want to apply
             // formatting, which doesn't get saved in the XDocument.
-            using (var xmlReader = d1.CreateReader()) {
+            using (var xmlReader = doc.CreateReader()) {
                 xmlDocument.Load(xmlReader);
             }
 

@@ -354,14 +354,14 @@ namespace SELDAREX.NCData.Design2MachineBTL
             oSettings.ConformanceLevel = ConformanceLevel.Document;
             // The XmlRoot element with its namespace attributes is written by hand, and the Job
             // document built above is saved inside it.
-            using (XmlWriter oFile1 = XmlWriter.Create(datadir +xmlname, oSettings))
+            using (XmlWriter writer = XmlWriter.Create(datadir +xmlname, oSettings))
             {
-                oFile1.WriteStartElement("XmlRoot");
-                oFile1.WriteAttributeString("xmlns", "xsi", null, "http://www.w3.org/2001/XMLSchema-instance");
-                oFile1.WriteAttributeString("schemaLocation", null, "urn:nsSBAK SBAK.xsd");
-                xml.Save(oFile1);
-                oFile1.Flush();
-                oFile1.Close();
+                writer.WriteStartElement("XmlRoot");
+                writer.WriteAttributeString("xmlns", "xsi", null, "http://www.w3.org/2001/XMLSchema-instance");
+                writer.WriteAttributeString("schemaLocation", null, "urn:nsSBAK SBAK.xsd");
+                xml.Save(writer);
+                writer.Flush();
+                writer.Close();
             }
             return xmlname;
         }
