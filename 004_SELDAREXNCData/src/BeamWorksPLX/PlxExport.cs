@@ -218,7 +218,7 @@ namespace SELDAREX.NCData.BeamWorksPLX
             string dag = node.Parent.Text;
             string maand = node.Parent.Parent.Text;
 
-            string flogstr = (panelname == null ? "" : "_" + panelname);
+            string panelnameMid = (panelname == null ? "" : "_" + panelname);
 
             char sep = Path.DirectorySeparatorChar;
             // In joined mode, or when no panel name is given, the file name carries no panel part.
@@ -261,9 +261,9 @@ namespace SELDAREX.NCData.BeamWorksPLX
                 // In joined mode the Id comes from each row's own panel name. Otherwise it is the
                 // shared panel name, with the leading underscore trimmed off afterwards.
                 if (joined)
-                    flogstr = "_" + tdr.PanelName;
+                    panelnameMid = "_" + tdr.PanelName;
                 else
-                    flogstr = panelname;
+                    panelnameMid = panelname;
 
 
                 XElement usercolumnsNode = new XElement("UserColumnsList");
@@ -277,7 +277,7 @@ namespace SELDAREX.NCData.BeamWorksPLX
 
                 itemNode = new XElement("item");
                 itemNode.SetAttributeValue("key", "Id");
-                itemNode.SetAttributeValue("value", flogstr.TrimStart('_'));
+                itemNode.SetAttributeValue("value", panelnameMid.TrimStart('_'));
                 usercolumnNode.Add(itemNode);
 
                 if (onderdeel != "")
