@@ -85,11 +85,11 @@ namespace SELDAREX.NCData.EasyStopCSV
             }
             // The directory path is built as the base directory, then the optional panel folder,
             // then a folder named from floor, building and section.
-            string outputdir100 = basedir + c + panelname + floor + "_" + building + "_" + section + c;
+            string outputdir = basedir + c + panelname + floor + "_" + building + "_" + section + c;
 
-            if (!Directory.Exists(outputdir100))
+            if (!Directory.Exists(outputdir))
             {
-                Directory.CreateDirectory(outputdir100);
+                Directory.CreateDirectory(outputdir);
             }
         }
 
