@@ -503,22 +503,22 @@ namespace SELDAREX.NCData.HaMCSV
                 // zero.
                 CL = CL - (YL2 / Math.Tan(DegToRad(ANG2)));
 
-                double ang;
+                double startShift;
                 switch (tim.SideLeftEnd.Code)
                 {
                     case 5: //Triangular
                         if (tim.TopLeftEnd.Code == 2)
-                            ang = -H / Math.Tan(DegToRad(tim.TopLeftEnd.Alfa)); //for start at contact line.
+                            startShift = -H / Math.Tan(DegToRad(tim.TopLeftEnd.Alfa)); //for start at contact line.
                         else
-                            ang = 0;
-                        ndx = addCutout(ang, tim.SideLeftEnd.C, tim.SideLeftEnd.A, 1, ndx);
+                            startShift = 0;
+                        ndx = addCutout(startShift, tim.SideLeftEnd.C, tim.SideLeftEnd.A, 1, ndx);
                         break;
                     case -5: //Triangular
                         if (tim.TopLeftEnd.Code == 2)
-                            ang = -H / Math.Tan(DegToRad(tim.TopLeftEnd.Alfa)); //for start at contact line.
+                            startShift = -H / Math.Tan(DegToRad(tim.TopLeftEnd.Alfa)); //for start at contact line.
                         else
-                            ang = 0;
-                        ndx = addCutout(ang, tim.SideLeftEnd.C, tim.SideLeftEnd.A, -1, ndx);
+                            startShift = 0;
+                        ndx = addCutout(startShift, tim.SideLeftEnd.C, tim.SideLeftEnd.A, -1, ndx);
                         break;
 
                     case 6: //  TYS
@@ -554,21 +554,21 @@ namespace SELDAREX.NCData.HaMCSV
                 {
                     case 5:
                         if (tim.TopRightEnd.Code == 2)
-                            ang = -H / Math.Tan(DegToRad(tim.TopRightEnd.Alfa)); //for start at contact line.
+                            startShift = -H / Math.Tan(DegToRad(tim.TopRightEnd.Alfa)); //for start at contact line.
                         else
-                            ang = 0;
+                            startShift = 0;
 
                         // Right-end notches are measured from the left end, so the start is CL
                         // minus the notch length.
-                        ndx = addCutout(CL - tim.SideRightEnd.C + ang, tim.SideRightEnd.C, tim.SideRightEnd.A, 1, ndx);
+                        ndx = addCutout(CL - tim.SideRightEnd.C + startShift, tim.SideRightEnd.C, tim.SideRightEnd.A, 1, ndx);
                         break;
                     case -5:
                         if (tim.TopRightEnd.Code == 2)
-                            ang = -H / Math.Tan(DegToRad(tim.TopRightEnd.Alfa)); //for start at contact line.
+                            startShift = -H / Math.Tan(DegToRad(tim.TopRightEnd.Alfa)); //for start at contact line.
                         else
-                            ang = 0;
+                            startShift = 0;
 
-                        ndx = addCutout(CL - tim.SideRightEnd.C + ang, tim.SideRightEnd.C, tim.SideRightEnd.A, -1, ndx);
+                        ndx = addCutout(CL - tim.SideRightEnd.C + startShift, tim.SideRightEnd.C, tim.SideRightEnd.A, -1, ndx);
                         break;
 
                     case 6:
