@@ -282,7 +282,7 @@ namespace SELDAREX.NCData.BeamWorksPLX
         private static double RadToDeg(double angle)
         {
             // The constant is 180 / pi, so this is the inverse of DegToRad.
-            return (angle * 57.29577951308232);
+            return (angle * (180 / Math.PI));
         }
 
         private static double DegToRad(double angle)
