@@ -19,12 +19,12 @@ namespace SELDAREX.NCData {
             this.plateRowBindingSource.Clear();
 
             //get the module
-            var moves = from p in this.bom.GetData().Project.AsEnumerable() select p;
+            var projects = from p in this.bom.GetData().Project.AsEnumerable() select p;
             TreeNode rootNode = new TreeNode("Project");
             // With several project rows, a root node is added for each one. Only the last root
             // gets the article nodes, because rootNode is reassigned on every pass. With no
             // project rows, the "Project" node is the root.
-            foreach (DataRow row in moves) {
+            foreach (DataRow row in projects) {
                 //reference
                 rootNode = new TreeNode(row.Field<string>("ProjectNumber"));
                 this.txtProjName.Text = row.Field<string>("ProjectName");
@@ -36,25 +36,25 @@ namespace SELDAREX.NCData {
             if (this.tvPlates.Nodes.Count == 0) this.tvPlates.Nodes.Add(rootNode);
 
             //find the Add the pieces
-            foreach (BomDataSet.GroupsRow grow in this.bom.GetData().Groups.AsEnumerable().Select(g => g)) {
-                this.txtOnder.Text = grow.GroupName;
+            foreach (BomDataSet.GroupsRow groupRow in this.bom.GetData().Groups.AsEnumerable().Select(g => g)) {
+                this.txtOnder.Text = groupRow.GroupName;
             }
-            var res1 = bom.GetData().Plate.AsEnumerable().
+            var articleGroups = bom.GetData().Plate.AsEnumerable().
                          GroupBy(at => new { ArtNr = at.Field<string>("ArtNr") }).
-                                  Select(artg => new { artg.Key, Timbers = artg.ToList() });
-            foreach (var resa in res1) {
-                TreeNode artN = new TreeNode((resa.Key.ArtNr));
+                                  Select(artg => new { artg.Key, Plates = artg.ToList() });
+            foreach (var articleGroup in articleGroups) {
+                TreeNode artN = new TreeNode((articleGroup.Key.ArtNr));
                 artN.Checked = true;
-                artN.Tag = resa.Timbers;
+                artN.Tag = articleGroup.Plates;
                 rootNode.Nodes.Add(artN);
 
                 //codes         
-                var res2 = resa.Timbers.AsEnumerable().
+                var codeGroups = articleGroup.Plates.AsEnumerable().
                         GroupBy(ct => new { code = ct.Field<string>("Code") }).
-                                 Select(h => new { h.Key, Timbers = h.ToList() });
-                foreach (var resd in res2) {
-                    TreeNode codeN = new TreeNode(resd.Key.code);
-                    codeN.Tag = resd.Timbers;
+                                 Select(h => new { h.Key, Plates = h.ToList() });
+                foreach (var codeGroup in codeGroups) {
+                    TreeNode codeN = new TreeNode(codeGroup.Key.code);
+                    codeN.Tag = codeGroup.Plates;
                     codeN.Checked = true;
                     artN.Nodes.Add(codeN);
                 }
@@ -75,19 +75,19 @@ namespace SELDAREX.NCData {
             this.plateRowBindingSource.Clear();
 
             //get the module
-            var moves = from p in this.bom.GetData().Project.AsEnumerable() select p;
+            var projects = from p in this.bom.GetData().Project.AsEnumerable() select p;
             TreeNode rootNode = new TreeNode("Project");
             // As in FillPlateTree, only the last project root receives the panel nodes. With no
             // project rows, the "Project" node is the root.
-            foreach (DataRow row in moves) {
+            foreach (DataRow row in projects) {
                 //reference
                 rootNode = new TreeNode(row.Field<string>("ProjectNumber"));
                 this.txtProjName.Text = row.Field<string>("ProjectName");
                 this.txtProjNR.Text = row.Field<string>("ProjectNumber");
 
                 //find the Add the pieces
-                foreach (BomDataSet.GroupsRow grow in this.bom.GetData().Groups.Select(g => g)) {
-                    this.txtOnder.Text = grow.GroupName;
+                foreach (BomDataSet.GroupsRow groupRow in this.bom.GetData().Groups.Select(g => g)) {
+                    this.txtOnder.Text = groupRow.GroupName;
                 }
 
                 rootNode.Checked = true;
@@ -114,22 +114,22 @@ namespace SELDAREX.NCData {
                     ((List<BomDataSet.PlateRow>)rootNode.Tag).Add(r.LPlate);
                 }
                 //find the plate artike
-                var res1 = ((List<BomDataSet.PlateRow>)panelNode.Tag).AsEnumerable().
+                var articleGroups = ((List<BomDataSet.PlateRow>)panelNode.Tag).AsEnumerable().
                                             GroupBy(at => new { ArtNr = at.Field<string>("ArtNr") }).
                                                         Select(artg => new { artg.Key, Plates = artg.ToList() });
-                foreach (var resa in res1) {
-                    TreeNode artN = new TreeNode((resa.Key.ArtNr));
+                foreach (var articleGroup in articleGroups) {
+                    TreeNode artN = new TreeNode((articleGroup.Key.ArtNr));
                     artN.Checked = true;
-                    artN.Tag = resa.Plates;
+                    artN.Tag = articleGroup.Plates;
                     panelNode.Nodes.Add(artN);
 
                     //codes         
-                    var res2 = resa.Plates.AsEnumerable().
+                    var codeGroups = articleGroup.Plates.AsEnumerable().
                                     GroupBy(ct => new { code = ct.Field<string>("Code") }).
                                             Select(h => new { h.Key, Plates = h.ToList() });
-                    foreach (var resd in res2) {
-                        TreeNode codeN = new TreeNode(resd.Key.code);
-                        codeN.Tag = resd.Plates;
+                    foreach (var codeGroup in codeGroups) {
+                        TreeNode codeN = new TreeNode(codeGroup.Key.code);
+                        codeN.Tag = codeGroup.Plates;
                         codeN.Checked = true;
                         artN.Nodes.Add(codeN);
                     }
@@ -149,12 +149,12 @@ namespace SELDAREX.NCData {
             this.plateRowBindingSource.Clear();
 
             //get the module
-            var moves = from p in this.bom.GetData().Project.AsEnumerable() select p;
+            var projects = from p in this.bom.GetData().Project.AsEnumerable() select p;
             TreeNode rootNode = new TreeNode("Project") { Tag = new List<BomDataSet.TimberRow>() };
             // This root shows the project name, not the number, and is never checked here. It is
             // checked inside the size loop only when there is at least one size group. With no
             // project rows, the "Project" node is the root.
-            foreach (DataRow row in moves) {
+            foreach (DataRow row in projects) {
                 //reference
                 rootNode = new TreeNode(row.Field<string>("ProjectName"));
                 this.txtProjName.Text = row.Field<string>("ProjectName");
@@ -163,24 +163,24 @@ namespace SELDAREX.NCData {
             }
             if (this.tvPlates.Nodes.Count == 0) this.tvPlates.Nodes.Add(rootNode);
             //find the Add the pieces
-            foreach (BomDataSet.GroupsRow grow in this.bom.GetData().Groups.AsEnumerable().Select(g => g)) {
-                this.txtOnder.Text = grow.GroupName;
+            foreach (BomDataSet.GroupsRow groupRow in this.bom.GetData().Groups.AsEnumerable().Select(g => g)) {
+                this.txtOnder.Text = groupRow.GroupName;
             }
             //find the distinct prod level nodes
             var timberl = from plt in bom.GetData().Timber orderby plt.H, plt.B descending select plt;
-            foreach (var produp0 in timberl.GroupBy(p => new { H = p.H, B = p.B }).Select(g => new { g.Key, Timbers = g.ToList() })) {
+            foreach (var sizeGroup in timberl.GroupBy(p => new { H = p.H, B = p.B }).Select(g => new { g.Key, Timbers = g.ToList() })) {
                 // The label uses whole numbers, so 44.5 is shown as 44 or 45 by the "0" format's
                 // rounding. Two sizes that round alike still stay as separate nodes.
-                TreeNode dimN = new TreeNode((produp0.Key.H.ToString("0") + "x" + produp0.Key.B.ToString("0")));
+                TreeNode dimN = new TreeNode((sizeGroup.Key.H.ToString("0") + "x" + sizeGroup.Key.B.ToString("0")));
                 dimN.Checked = true;
                 // Rows are grouped again by height, width and panel name, and only the first row
                 // of each group is kept. One size can hold rows from several panels, so each panel
                 // gives one entry.
-                var res3 = produp0.Timbers.AsEnumerable().GroupBy(grp => new { grp.H, grp.B, grp.PanelRow.Name }).Select(cgp => new { CNT = cgp.Count(), LTimber = cgp.First() });
+                var panelGroups = sizeGroup.Timbers.AsEnumerable().GroupBy(grp => new { grp.H, grp.B, grp.PanelRow.Name }).Select(cgp => new { CNT = cgp.Count(), LTimber = cgp.First() });
                 dimN.Tag = new List<BomDataSet.TimberRow>();
                 rootNode.Nodes.Add(dimN);
                 rootNode.Checked = true;
-                foreach (var r in res3) {
+                foreach (var r in panelGroups) {
                     // ProdCopies is set to the number of rows collapsed into this first row. For
                     // example, three identical timbers on one panel become one row with ProdCopies
                     // = 3. The value is written onto the shared data row, so it stays set after
@@ -190,19 +190,19 @@ namespace SELDAREX.NCData {
                     ((List<BomDataSet.TimberRow>)rootNode.Tag).Add(r.LTimber);
                 }                
                 //find distinct timberects
-                var res1 = ((List<BomDataSet.TimberRow>)dimN.Tag).AsEnumerable().
+                var articleGroups = ((List<BomDataSet.TimberRow>)dimN.Tag).AsEnumerable().
                                     GroupBy(at => new { ArtNr = at.Field<string>("ArtNr") }).
                                                 Select(artg => new { artg.Key, Timbers = artg.ToList() });
-                foreach (var resa in res1) {
-                    TreeNode artN = new TreeNode((resa.Key.ArtNr));
+                foreach (var articleGroup in articleGroups) {
+                    TreeNode artN = new TreeNode((articleGroup.Key.ArtNr));
                     artN.Checked = true;
-                    artN.Tag = resa.Timbers;
+                    artN.Tag = articleGroup.Timbers;
                     dimN.Nodes.Add(artN);  
-                    var res2 = resa.Timbers.AsEnumerable().GroupBy(ct => new { code = ct.Field<string>("Code") }).
+                    var codeGroups = articleGroup.Timbers.AsEnumerable().GroupBy(ct => new { code = ct.Field<string>("Code") }).
                                         Select(h => new { h.Key, Timbers = h.ToList() });
-                    foreach (var resd in res2) {
-                        TreeNode codeN = new TreeNode(resd.Key.code);
-                        codeN.Tag = resd.Timbers;
+                    foreach (var codeGroup in codeGroups) {
+                        TreeNode codeN = new TreeNode(codeGroup.Key.code);
+                        codeN.Tag = codeGroup.Timbers;
                         codeN.Checked = true;
                         artN.Nodes.Add(codeN);
                     }
