@@ -41,10 +41,10 @@ namespace SELDAREX.NCData
 
             mNodeProject.Tag = new List<BomDataSet.TimberRow>();
 
-            var t2 = bom.GetData().Panel;
-            var t1 = bom.GetData().Timber;
+            var panels = bom.GetData().Panel;
+            var timbers = bom.GetData().Timber;
 
-            foreach (var panelres in from pan1 in t2.AsEnumerable() orderby pan1.Name select pan1)
+            foreach (var panelres in from pan1 in panels.AsEnumerable() orderby pan1.Name select pan1)
             {
                 TreeNode mNodePanel = new TreeNode(panelres.Field<string>("Name"));
                 mNodeProject.Nodes.Add(mNodePanel);
@@ -53,7 +53,7 @@ namespace SELDAREX.NCData
                 mNodePanel.Tag = new List<BomDataSet.TimberRow>();
 
                 var queryPanels =
-                    from mTimber in t1.AsEnumerable().OrderBy(q1 => q1.H).ThenByDescending(q2 => q2.B)
+                    from mTimber in timbers.AsEnumerable().OrderBy(q1 => q1.H).ThenByDescending(q2 => q2.B)
                     where mTimber.Pan1Referenced == panelres.ID || mTimber.Pan2Referenced == panelres.ID
                     group mTimber by new { mTimber.B, mTimber.H }
                     into grp
