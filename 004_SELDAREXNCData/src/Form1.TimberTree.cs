@@ -106,7 +106,7 @@ namespace SELDAREX.NCData
                         mNodeArt.Tag = diArt.Timbers;
 
 
-                        var queryLengths =
+                        var queryCodes =
                             from tmb in diArt.Timbers.AsEnumerable()
                             group tmb by new { tmb.Code } into grp
                             select new
@@ -117,14 +117,14 @@ namespace SELDAREX.NCData
 
                         mNodeDim.Nodes.Add(mNodeArt);
 
-                        foreach (var diTimb in queryLengths)
+                        foreach (var diCode in queryCodes)
                         {
                             
-                            TreeNode mNodeLen = new TreeNode(diTimb.Key.Code);
-                            mNodeLen.Tag = diTimb.Timbers;
-                            mNodeLen.Checked = true;
+                            TreeNode mNodeCode = new TreeNode(diCode.Key.Code);
+                            mNodeCode.Tag = diCode.Timbers;
+                            mNodeCode.Checked = true;
                             
-                            mNodeArt.Nodes.Add(mNodeLen);
+                            mNodeArt.Nodes.Add(mNodeCode);
 
                         }
                     }
@@ -219,7 +219,7 @@ namespace SELDAREX.NCData
                     mNodeArt.Tag = diArt.Timbers;
 
 
-                    var queryLengths =
+                    var queryCodes =
                         from tmb in diArt.Timbers.AsEnumerable()
                         group tmb by new { tmb.Code } into grp
                         select new
@@ -230,14 +230,14 @@ namespace SELDAREX.NCData
 
                     mNodeDim.Nodes.Add(mNodeArt);
 
-                    foreach (var diTimb in queryLengths)
+                    foreach (var diCode in queryCodes)
                     {
 
-                        TreeNode mNodeLen = new TreeNode(diTimb.Key.Code);
-                        mNodeLen.Tag = diTimb.Timbers;
-                        mNodeLen.Checked = true;
+                        TreeNode mNodeCode = new TreeNode(diCode.Key.Code);
+                        mNodeCode.Tag = diCode.Timbers;
+                        mNodeCode.Checked = true;
 
-                        mNodeArt.Nodes.Add(mNodeLen);
+                        mNodeArt.Nodes.Add(mNodeCode);
 
                     }
                 }
