@@ -104,7 +104,7 @@ namespace SELDAREX.NCData
                                                                 // "P1_A-T_G-W1-2400x1201_007-002.dxf". Math.Round
                                                                 // rounds halves to even, so 2400.5 becomes 2400. D3
                                                                 // pads to at least three digits.
-                                                                aNCFieldName = filenameField + Math.Round(o.H).ToString() + "x" + Math.Round(o.Lenght).ToString() + "_" + string.Format(string.Format("{0:D3}", RefID)) + "-" + string.Format(string.Format("{0:D3}", i)) + "."+ext;
+                                                                aNCFieldName = filenameField + Math.Round(o.H).ToString() + "x" + Math.Round(o.Lenght).ToString() + "_" + string.Format("{0:D3}", RefID) + "-" + string.Format("{0:D3}", i) + "."+ext;
 
                                                                 if (entityRecord != null)
                                                                 {
