@@ -72,8 +72,8 @@ namespace SELDAREX.NCData
                                                 {
                                                     var GroupName = tgroup.Text;
                                                     var taakname = tSubTasks.Text;
-                                                    var t = label == null ? "" : "-" + label;
-                                                    var filenameField = txtProjNR.Text + "_" + txtOnder.Text + "-" + taakname + "_" + GroupName + t + "-";
+                                                    var panelSuffix = label == null ? "" : "-" + label;
+                                                    var filenameField = txtProjNR.Text + "_" + txtOnder.Text + "-" + taakname + "_" + GroupName + panelSuffix + "-";
                                                     var ext = "dxf";
 
                                                     string aNCFieldName = "";
@@ -110,10 +110,10 @@ namespace SELDAREX.NCData
                                                                 {
                                                                     // Every occurrence of the placeholder in the
                                                                     // template is replaced.
-                                                                    string significant = dxfTemplate.Replace("$ENTITYREPLACEMENTPART$", entityRecord);
+                                                                    string dxfText = dxfTemplate.Replace("$ENTITYREPLACEMENTPART$", entityRecord);
                                                                     try
                                                                     {
-                                                                        File.WriteAllText(DirName + aNCFieldName, significant);
+                                                                        File.WriteAllText(DirName + aNCFieldName, dxfText);
                                                                     }
                                                                     catch (Exception)
                                                                     {
@@ -234,8 +234,8 @@ namespace SELDAREX.NCData
                                                 {
                                                     var tileName = tgroup.Text;
                                                     var taakname = tSubTasks.Text;
-                                                    var t = label == null ? "" : "-" + label;
-                                                    var filenameField = txtProjNR.Text + "_" + txtOnder.Text + "-" + taakname + "_" + tileName + t;
+                                                    var panelSuffix = label == null ? "" : "-" + label;
+                                                    var filenameField = txtProjNR.Text + "_" + txtOnder.Text + "-" + taakname + "_" + tileName + panelSuffix;
                                                     var ext = "csv";
                                                     filenameField = filenameField + "." + ext;
 
