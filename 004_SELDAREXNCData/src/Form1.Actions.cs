@@ -78,12 +78,12 @@ namespace SELDAREX.NCData
 
                                                     string aNCFieldName = "";
 
-                                                    var l = (List<BomDataSet.PlateRow>)tgroup.Tag;
+                                                    var plates = (List<BomDataSet.PlateRow>)tgroup.Tag;
 
-                                                    foreach (BomDataSet.PlateRow o in l)
+                                                    foreach (BomDataSet.PlateRow plate in plates)
                                                     {
-                                                        int copies = o.Copies;
-                                                        int RefID = o.RefIDx;
+                                                        int copies = plate.Copies;
+                                                        int RefID = plate.RefIDx;
 
 
 
@@ -93,7 +93,7 @@ namespace SELDAREX.NCData
                                                             // The entity text is built once per plate and reused
                                                             // for every copy, so copies differ only in their
                                                             // file name.
-                                                            var entityRecord = dxfExp.CreateDXFEntityRecord(o);
+                                                            var entityRecord = dxfExp.CreateDXFEntityRecord(plate);
                                                             // A plate with zero or negative Copies writes no
                                                             // file.
                                                             for (int i = 1; i <= copies; i++)
@@ -104,7 +104,7 @@ namespace SELDAREX.NCData
                                                                 // "P1_A-T_G-W1-2400x1201_007-002.dxf". Math.Round
                                                                 // rounds halves to even, so 2400.5 becomes 2400. D3
                                                                 // pads to at least three digits.
-                                                                aNCFieldName = filenameField + Math.Round(o.H).ToString() + "x" + Math.Round(o.Lenght).ToString() + "_" + string.Format("{0:D3}", RefID) + "-" + string.Format("{0:D3}", i) + "."+ext;
+                                                                aNCFieldName = filenameField + Math.Round(plate.H).ToString() + "x" + Math.Round(plate.Lenght).ToString() + "_" + string.Format("{0:D3}", RefID) + "-" + string.Format("{0:D3}", i) + "."+ext;
 
                                                                 if (entityRecord != null)
                                                                 {
@@ -232,21 +232,21 @@ namespace SELDAREX.NCData
                                                 //Loop bij elke groep
                                                 if (tgroup.Checked)
                                                 {
-                                                    var tileName = tgroup.Text;
+                                                    var GroupName = tgroup.Text;
                                                     var taakname = tSubTasks.Text;
                                                     var panelSuffix = label == null ? "" : "-" + label;
-                                                    var filenameField = txtProjNR.Text + "_" + txtOnder.Text + "-" + taakname + "_" + tileName + panelSuffix;
+                                                    var filenameField = txtProjNR.Text + "_" + txtOnder.Text + "-" + taakname + "_" + GroupName + panelSuffix;
                                                     var ext = "csv";
                                                     filenameField = filenameField + "." + ext;
 
-                                                    var l = (List<BomDataSet.PlateRow>)tgroup.Tag;
+                                                    var plates = (List<BomDataSet.PlateRow>)tgroup.Tag;
 
                                                     ListViewItem NCFileOut = new ListViewItem();
                                                     NCFileOut.Name = "FileName";
                                                     // Group mode writes one file per checked group,
                                                     // named like the drawing files but without the size
                                                     // and copy suffix.
-                                                    if (exp.CreateCsv(DirName, filenameField, l))
+                                                    if (exp.CreateCsv(DirName, filenameField, plates))
                                                     {
                                                         NCFileOut.Text = filenameField;
                                                     }
