@@ -51,7 +51,7 @@ namespace SELDAREX.NCData.PlatesCSV
             {
                 // Points are written with the current culture's decimal separator, so the same
                 // plate gives "12,5" on a comma culture and "12.5" on a point culture.
-                string decSep = System.Convert.ToString(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+                string decSep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 foreach (BomDataSet.PlateRow p in plates)
                 {
                     // The comma swap must run before the decimal swap; in the other order a comma
