@@ -21,9 +21,9 @@ namespace SELDAREX.NCData.Operations
             BasePoint.Z = nco.CrossMeasY;
 
             double bevDeg;
-            double Aangle = AngleTools.CorrectAngle(nco.Angle);
+            double angle = AngleTools.CorrectAngle(nco.Angle);
             // TO AVOID MISCALCULATIONS ANGLE WILL BE NORMALIZED
-            if ((Aangle >= 0.0 && Aangle < 90.0) || (Aangle >= 270.0 && Aangle < 360.0))
+            if ((angle >= 0.0 && angle < 90.0) || (angle >= 270.0 && angle < 360.0))
             {
                 bevDeg = nco.Bevel;
                 double deltaX;
