@@ -79,7 +79,7 @@ namespace SELDAREX.NCData
 			this.cmdPlatesDeselectAll = new Button();
 			this.cmdPlatesSelectAll = new Button();
 			this.groupBox7 = new GroupBox();
-			this.radioButton1 = new RadioButton();
+			this.rbByPanelJoined = new RadioButton();
 			this.rbByPanel = new RadioButton();
 			this.rbAllPanels = new RadioButton();
 			this.groupBox8 = new GroupBox();
@@ -839,7 +839,7 @@ namespace SELDAREX.NCData
 			// 
 			// groupBox7
 			// 
-			this.groupBox7.Controls.Add(this.radioButton1);
+			this.groupBox7.Controls.Add(this.rbByPanelJoined);
 			this.groupBox7.Controls.Add(this.rbByPanel);
 			this.groupBox7.Controls.Add(this.rbAllPanels);
 			this.groupBox7.Location = new Point(11, 467);
@@ -849,17 +849,17 @@ namespace SELDAREX.NCData
 			this.groupBox7.TabStop = false;
 			this.groupBox7.Text = "Grouping";
 			// 
-			// radioButton1
+			// rbByPanelJoined
 			// 
-			this.radioButton1.AutoSize = true;
-			this.radioButton1.Enabled = false;
-			this.radioButton1.Location = new Point(4, 39);
-			this.radioButton1.Name = "radioButton1";
-			this.radioButton1.Size = new Size(97, 17);
-			this.radioButton1.TabIndex = 2;
-			this.radioButton1.Text = "By panel joined";
-			this.radioButton1.UseVisualStyleBackColor = true;
-			this.radioButton1.Visible = false;
+			this.rbByPanelJoined.AutoSize = true;
+			this.rbByPanelJoined.Enabled = false;
+			this.rbByPanelJoined.Location = new Point(4, 39);
+			this.rbByPanelJoined.Name = "rbByPanelJoined";
+			this.rbByPanelJoined.Size = new Size(97, 17);
+			this.rbByPanelJoined.TabIndex = 2;
+			this.rbByPanelJoined.Text = "By panel joined";
+			this.rbByPanelJoined.UseVisualStyleBackColor = true;
+			this.rbByPanelJoined.Visible = false;
 			// 
 			// rbByPanel
 			// 
@@ -1432,7 +1432,7 @@ namespace SELDAREX.NCData
 		private Button cmdPlatesDeselectAll;
 		private Button cmdPlatesSelectAll;
 		private GroupBox groupBox7;
-		private RadioButton radioButton1;
+		private RadioButton rbByPanelJoined;
 		private RadioButton rbByPanel;
 		private RadioButton rbAllPanels;
 		private GroupBox groupBox8;
