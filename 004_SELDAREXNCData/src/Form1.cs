@@ -551,26 +551,26 @@ namespace SELDAREX.NCData
         {
             // "ASC" sorts short timbers first and "DESC" sorts long first. The key is passed
             // straight to the fill methods.
-            string gestrkey="ASC";
+            string orderflag="ASC";
             if (radioLongFirst.Checked == true)
             {
-                gestrkey = "DESC";
+                orderflag = "DESC";
             }
 
             if (radioAllPanels.Checked == true || radioSepTimbers.Checked == true)
             {
                 dataGridView1.Columns[5].Visible = false;
-                FillTree(gestrkey);
+                FillTree(orderflag);
             }
             else if (radioByPanel.Checked == true)
             {
                 dataGridView1.Columns[5].Visible = true;
-                FillTreeByPanel(gestrkey);
+                FillTreeByPanel(orderflag);
             }
             else
             {
                 dataGridView1.Columns[5].Visible = true;
-                FillTreeByPanelJoined(gestrkey);
+                FillTreeByPanelJoined(orderflag);
             }
         }
 
@@ -807,27 +807,27 @@ namespace SELDAREX.NCData
             // only on the checked sender fills the plate tree once per change.
             if (((RadioButton)sender).Checked == true)
             {
-                string gestrkey = "ASC";
+                string orderflag = "ASC";
                 if (rbLongFirst.Checked == true)
                 {
-                    gestrkey = "DESC";
+                    orderflag = "DESC";
                 }
 
                 if (rbAllPanels.Checked == true)
                 {
                     // Column 5 of the plate grid is visible in every plate grouping mode.
                     dgvPlates.Columns[5].Visible = true;
-                    FillPlateTree(gestrkey);
+                    FillPlateTree(orderflag);
                 }
                 else if (rbByPanel.Checked == true)
                 {
                     dgvPlates.Columns[5].Visible = true;
-                    FillPlateTreeByPanel(gestrkey);
+                    FillPlateTreeByPanel(orderflag);
                 }
                 else
                 {
                     dgvPlates.Columns[5].Visible = true;
-                    FillPlatesTreeByPanelJoined(gestrkey);
+                    FillPlatesTreeByPanelJoined(orderflag);
                 }
             }
            
@@ -839,18 +839,18 @@ namespace SELDAREX.NCData
         /// </summary>
         private void FillPlateTree()
         {
-            string gestrkey = "ASC";
+            string orderflag = "ASC";
             if (rbLongFirst.Checked == true)
             {
-                gestrkey = "DESC";
+                orderflag = "DESC";
             }
             if (rbAllPanels.Checked == true)
             {
-                FillPlateTree(gestrkey);
+                FillPlateTree(orderflag);
             }
             else
             {
-                FillPlateTreeByPanel(gestrkey);
+                FillPlateTreeByPanel(orderflag);
             }
         }
     }
